@@ -1,0 +1,5 @@
+using Pelmeto.Utils;
+
+internal sealed class DefaultLogi : LogiU
+{
+}

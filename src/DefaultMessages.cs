@@ -1,0 +1,8 @@
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.DXErrorProvider;
+
+using Pelmeto.Utils;
+
+internal sealed class DefaultMessages : MsgU
+{
+}

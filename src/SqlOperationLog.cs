@@ -1,0 +1,43 @@
+using System;
+using System.Linq;
+using Pelmeto;
+using Pelmeto.Utils;
+
+public sealed class SqlOperationLog : MsSqlU
+{
+    public static bool WriteLog(string sZapytanie, eTabl Tabl, eOperacje Opera, object vIdPodmiot, object Var3)
+    {
+        string sCon;
+        bool bRes = MsSqlU.ExeCom(sZapytanie);
+
+        if (bRes)
+        {
+            if (Opera == eOperacje.Dodaj || Opera == eOperacje.Powiel)
+            {
+                sCon = "Select Max(" + CutHelper.abr(Tabl) + ".Id) from " + Tabl;
+                vIdPodmiot = ExeComToString(sCon);
+            }
+
+            // Multi_Dziennik ---
+            string sMulti_Dziennik_Formularz = "INSERT INTO " + eTabl.Zzzqa_Ama_Dziennik +
+            " (" + ColumnNames.LogColumns.DzIdPracownika + "," + ColumnNames.LogColumns.DzIdWiersza1 + "," + ColumnNames.LogColumns.DzIdWiersza2 + "," + ColumnNames.LogColumns.DzOperacja + "," + ColumnNames.LogColumns.DzPolecenie + "," + ColumnNames.LogColumns.DzTabela + ")VALUES (" + LicenseInfo.Counter + "," + ValueConverter.s(vIdPodmiot) + "," + ValueConverter.s(Var3) + "," + (byte)Opera  + "," + ValueConverter.s(sZapytanie) + "," + (int)Tabl + ")";
+            bRes = MsSqlU.ExeCom(sMulti_Dziennik_Formularz);
+        }
+        else
+        {
+            bRes = false;
+        }
+        return bRes;
+    }
+
+    public static bool WriteLog(string sZapytanie, eTabl Tabl, eOperacje Opera, object vIdPodmiot)
+    {
+        bool bRes = WriteLog(sZapytanie, Tabl, Opera, vIdPodmiot, String.Empty);
+        return bRes;
+    }
+    public static bool WriteLog(string sZapytanie, eTabl Tabl, eOperacje Opera)
+    {
+        bool bRes = WriteLog(sZapytanie, Tabl, Opera, String.Empty, String.Empty);
+        return bRes;
+    }
+}
