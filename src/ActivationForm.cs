@@ -10,8 +10,8 @@ using DevExpress.XtraBars;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
-using Qaction;
-using Qaction.Utils;
+using Pelmeto;
+using Pelmeto.Utils;
 public sealed class ActivationForm : FrmStandart
         {
         private LabelControl lblInfo;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
-using Qaction;
-using Qaction.Utils;
+using Pelmeto;
+using Pelmeto.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
 using Microsoft.Win32;

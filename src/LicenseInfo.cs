@@ -1,8 +1,8 @@
 using System;
 using System.Reflection;
 using System.Data;
-using Qaction;
-using Qaction.Utils;
+using Pelmeto;
+using Pelmeto.Utils;
 
 public sealed class LicenseInfo : GloU
 {

@@ -441,7 +441,7 @@ public sealed partial class MainForm : FrmStandart
                             Interval = 6553
                         };
                         
-                        timer.Tick += Am_Info;
+                        timer.Tick += RunLoginTimer;
                         timer.Start();
                     }
                 }
@@ -455,7 +455,7 @@ public sealed partial class MainForm : FrmStandart
                     Interval = 6553
                 };
                 
-                timer.Tick += Am_Info;
+                timer.Tick += RunLoginTimer;
                 timer.Start();
             }
         }

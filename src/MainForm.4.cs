@@ -134,7 +134,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
 
 
-    private void timerStart1_Tick(object sender, EventArgs e)
+    private void RunLoginTimer(object sender, EventArgs e)
     {
         var t = sender as System.Windows.Forms.Timer;
         t.Stop();
@@ -150,48 +150,48 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
     private void gvProgramy_Enter(object sender, EventArgs e)
     {
         var gv = sender as Control;
-        if (gvLoaded) {
+        if (isLoaded) {
 
             PobierzZazncznoNaFormatkachStart(true, true);
         }
         gv.Select();
     }
 
-    private void tsmiZest_Iwb_Wyciagi_Click(object sender, NavBarLinkEventArgs e)
+    private void OpenBankStatements(object sender, NavBarLinkEventArgs e)
     {
         otworzNowego(eTabl.Zest_Iwb_Wyciagi);
     }
 
-    private void tsmiZest_ImportCsv_Click(object sender, NavBarLinkEventArgs e)
+    private void OpenCsvImport(object sender, NavBarLinkEventArgs e)
     {
         otworzNowego(eTabl.Zest_ImportCsv);
     }
 
-    private void tsmiZzzqa_Gartaro_WydanieZewn_Click(object sender, NavBarLinkEventArgs e)
+    private void OpenExternalDeliveries(object sender, NavBarLinkEventArgs e)
     {
         otworzNowego(eTabl.Zzzqa_Gartaro_WydanieZewn);
     }
 
-    private void tsmiZzzqa_Gartaro_Dziennik_Click(object sender, NavBarLinkEventArgs e)
+    private void OpenJournal(object sender, NavBarLinkEventArgs e)
     {
         otworzNowego(eTabl.Zzzqa_Gartaro_Dziennik);
     }
 
-    private void olinkKoryguj_LinkClicked(object sender, NavBarLinkEventArgs e)
+    private void ShowMainView(object sender, NavBarLinkEventArgs e)
     {
         StartujNormalny();
     }
 
-    private void olinkOptymalizuj_LinkClicked(object sender, NavBarLinkEventArgs e)
+    private void ShowJournalView(object sender, NavBarLinkEventArgs e)
     {
         StartujOptymalizacjeNormalna();
     }
 
-    private void olinkDrukuj_LinkClicked(object sender, NavBarLinkEventArgs e)
+    private void NoOpLinkClick(object sender, NavBarLinkEventArgs e)
     {
     }
 
-    private void btnKreatorPozycji_Click(object sender, ItemClickEventArgs e)
+    private void SaveShortcutWithConfig(object sender, ItemClickEventArgs e)
     {
         try
         {
@@ -209,7 +209,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         }
     }
 
-    private void btnKreator2_ItemClick(object sender, ItemClickEventArgs e)
+    private void SaveShortcutForConfigFile(object sender, ItemClickEventArgs e)
     {
 
         SaveFileDialog saveFileDialog1 = new SaveFileDialog();
@@ -226,7 +226,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         }
     }
 
-    private void notifyIcon1_MouseClick(object sender, MouseEventArgs e)
+    private void ShowFromTray(object sender, MouseEventArgs e)
     {
         if (e.Button == MouseButtons.Left)
         {
@@ -241,9 +241,9 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         }
     }
 
-    private void btnRekonsolidacja_ItemClick(object sender, EventArgs e)
+    private void HideToTray(object sender, EventArgs e)
     {
-        if (notifyIcon1.Visible)
+        if (trayIcon.Visible)
         {
 
             this.Hide();
@@ -251,14 +251,14 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
     }
 
-    private void tsmCloseStart_Click(object sender, EventArgs e)
+    private void ExitApplication(object sender, EventArgs e)
     {
         Application.Exit();
     }
 
-    private void btnKreator0_ItemClick(object sender, EventArgs e)
+    private void HideOnMinimize(object sender, EventArgs e)
     {
-        if (notifyIcon1.Visible)
+        if (trayIcon.Visible)
         {
             if (this.WindowState == FormWindowState.Minimized)
             {
@@ -267,14 +267,14 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         }
     }
 
-    private void gridView2_ToolTipControllerGetActiveObjectInfoStart(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e)
+    private void ShowGridTooltip(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e)
     {
-        if (e.SelectedControl == gridControl0)
+        if (e.SelectedControl == gridMain)
         {
             ToolTipControlInfo Tp = null;
             try
             {
-                GridView view = gridControl0.GetViewAt(e.ControlMousePosition) as GridView;
+                GridView view = gridMain.GetViewAt(e.ControlMousePosition) as GridView;
                 if (view == null) return;
 
                 // Create a new ToolTipControlInfo object for the hovered object.
@@ -286,7 +286,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
                     if (info.Column.FieldName == "x_GartaroDayBegin")
                     {
                         Tp = new ToolTipControlInfo(new CellToolTipInfo(info.RowHandle, info.Column, "cellKey"),
-                            gridView7.GetRowCellDisplayText(info.RowHandle, "x_GartaroWorkingHour"));
+                            ResultsGridView.GetRowCellDisplayText(info.RowHandle, "x_GartaroWorkingHour"));
 
                     }
                     else
@@ -306,13 +306,13 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
     }
 
 
-    private void optionsLayoutGroup3_TextChanged(object sender, ChangingEventArgs e)
+    private void UpdateServiceLookupState(object sender, ChangingEventArgs e)
     {
-        var wyl1 = gvLoaded;
-        gvLoaded = false;
+        var wyl1 = isLoaded;
+        isLoaded = false;
         try
         {
-            if (aktualnaZakladka() == eTabl.Zest_PlanowaneDostawy)
+            if (aby() == eTabl.Zzzqa_Ama_UstUslug)
             {
                 bool ciecie = false;
 
@@ -320,18 +320,18 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
                 {
                     if ((CutHelper.ServiceKind)e.NewValue == CutHelper.ServiceKind.Ciecie)
                     {
-                        (ckMatGlown).Enabled = true;
+                        (CheckedCombo2Edit).Enabled = true;
                         ciecie = true;
                     }
                 }
 
                 if (!ciecie)
                 {
-                    (ckMatGlown).Enabled = false;
-                    ckMatGlown.EditValue = 0;
+                    (CheckedCombo2Edit).Enabled = false;
+                    CheckedCombo2Edit.EditValue = 0;
                 }
 
-                olinkMatGlowny.Enabled = ckMatGlown.Enabled;
+                downloadLink.Enabled = CheckedCombo2Edit.Enabled;
 
             }
 
@@ -340,42 +340,42 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         {
             MsgU.ErrorStandart(exStart.Message);
         }
-        gvLoaded = wyl1;
+        isLoaded = wyl1;
     }
 
 
 
-    private void optionsLayoutGroup3_TextChanged(object sender, EventArgs e)
+    private void RecalculateDayCount(object sender, EventArgs e)
     {
-        txtDniStart.Text = ((deKoniec.DateTime - deStart.DateTime).Days + 1).ToString();
+        Text3Edit.Text = ((dateTo.DateTime - dateFrom.DateTime).Days + 1).ToString();
     }
 
-    private void optionsLayoutGroup3_SelectedPageChanged(object sender, EventArgs e)
+    private void RecalculateDayCountOnChange(object sender, EventArgs e)
     {
-        txtDniStart.Text = ((deKoniec.DateTime - deStart.DateTime).Days + 1).ToString();
+        Text3Edit.Text = ((dateTo.DateTime - dateFrom.DateTime).Days + 1).ToString();
     }
 
-    private void rgMaskaNrH_KeyPress(object sender, KeyPressEventArgs e)
-    {
-        if (e.KeyChar == '\r')
-        {
-            e.Handled = true;
-            PobierzZazncznoNaFormatkachStart(true, true);
-            EdPracownik.Focus();
-        }
-    }
-
-    private void EdPracownik_KeyPress(object sender, KeyPressEventArgs e)
+    private void MoveFocusToPrimaryText(object sender, KeyPressEventArgs e)
     {
         if (e.KeyChar == '\r')
         {
             e.Handled = true;
             PobierzZazncznoNaFormatkachStart(true, true);
-            txtPracownik.Focus();
+            Text2Edit.Focus();
         }
     }
 
-    private void Frm0_Load(object sender, EventArgs e)
+    private void MoveFocusToSecondaryText(object sender, KeyPressEventArgs e)
+    {
+        if (e.KeyChar == '\r')
+        {
+            e.Handled = true;
+            PobierzZazncznoNaFormatkachStart(true, true);
+            Text3Edit.Focus();
+        }
+    }
+
+    private void OnFormLoad(object sender, EventArgs e)
     {
         try
         {

@@ -204,12 +204,12 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
             clockTimer.Start();
 
             Timer firstRandomTimer = new Timer();
-            firstRandomTimer.Tick += FirstRandomTimerTick;
+            firstRandomTimer.Tick += ValidateSettingsOnStart;
             firstRandomTimer.Interval = random.Next(16383, 32767);
 
             Timer secondRandomTimer = new Timer();
             secondRandomTimer.Interval = random.Next(32767, 65534);
-            secondRandomTimer.Tick += SecondRandomTimerTick;
+            secondRandomTimer.Tick += VerifyConnectionKey;
 
             Pelmeto.Utils.MsSqlU.ConnectStateChange += new Pelmeto.Utils.MsSqlU.ConnectStateChangeDelegate(OnConnectionStateChanged);
 

@@ -8,8 +8,8 @@ using InsERT;
 using System.Text.RegularExpressions;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using Qaction;
-using Qaction.Utils;
+using Pelmeto;
+using Pelmeto.Utils;
 
 
 internal sealed class PaymentImporter

@@ -1,13 +1,13 @@
-using Qaction.Utils;
+using Pelmeto.Utils;
 
-internal sealed class BankStatementHelper : Qaction.Utils.FileHelperU
+internal sealed class BankStatementHelper : Pelmeto.Utils.FileHelperU
 {
 }
 
-internal sealed class BankAccountHelper : Qaction.Utils.ColumnIds
+internal sealed class BankAccountHelper : Pelmeto.Utils.ColumnIds
 {
 }
 
-internal sealed class ConfigHelper : Qaction.Utils.ValueConverter
+internal sealed class ConfigHelper : Pelmeto.Utils.ValueConverter
 {
 }
