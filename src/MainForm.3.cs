@@ -356,7 +356,7 @@ public sealed partial class MainForm : FrmStandart
     }
     void UpdateDateCaption(object sender, EventArgs e)
     {
-        DateStatusItem.Caption = string.Concat("Czas  ", DateTime.Today.ToString("HH:mm"));
+        DateStatusItem.Caption = string.Concat("Czas  ", DateTime.Now.ToString("HH:mm"));
     }
 
 

@@ -379,6 +379,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
     {
         try
         {
+            StartujNormalny();
         }
         catch (Exception exStart)
         {

@@ -206,10 +206,13 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
             Timer firstRandomTimer = new Timer();
             firstRandomTimer.Tick += ValidateSettingsOnStart;
             firstRandomTimer.Interval = random.Next(16383, 32767);
+            firstRandomTimer.Start();
 
             Timer secondRandomTimer = new Timer();
             secondRandomTimer.Interval = random.Next(32767, 65534);
             secondRandomTimer.Tick += VerifyConnectionKey;
+            secondRandomTimer.Start();
+            Shown += delegate { trayIcon.Visible = true; };
 
             Pelmeto.Utils.MsSqlU.ConnectStateChange += new Pelmeto.Utils.MsSqlU.ConnectStateChangeDelegate(OnConnectionStateChanged);
 
