@@ -13,6 +13,10 @@ using DevExpress.XtraEditors.Controls;
 
 public sealed class AboutForm : FrmStandart
 {
+    /// <summary>
+    /// Zapytanie o identyfikator stanowiska (nr IDE)
+    /// </summary>
+    private const string IdRe = @"SELECT SERVERPROPERTY('MachineName')";
     private LabelControl lbl_Wersja;
     private HyperLinkEdit lnk_Wspar;
     private LabelControl lbl_Opis;
