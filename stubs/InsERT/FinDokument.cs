@@ -156,7 +156,8 @@ namespace InsERT
             decimal pozostalo = WartoscBiezaca;
             if (Identyfikator == 0)
             {
-                int nr = Sql.Int(Sql.Skalar(p, "SELECT COUNT(*) FROM dks__Dokument WHERE dks_Typ = " + (int)Typ)) + 1;
+                int nr = Sql.Int(Sql.Skalar(p, "SELECT COUNT(*) FROM dks__Dokument WHERE dks_Typ = " + (int)Typ
+                    + " AND dks_Data >= " + Sql.Data(new DateTime(Data.Year, 1, 1)) + " AND dks_Data < " + Sql.Data(new DateTime(Data.Year + 1, 1, 1)))) + 1;
                 NumerPelny = "WB " + nr + "/" + Data.Year;
                 Sql.Wykonaj(p, "INSERT INTO dks__Dokument (dks_Typ, dks_NrPelny, dks_Data, dks_IdRachunku, dks_IdRachunkuObiektu, dks_TypObiektu, dks_IdObiektu, dks_Kwota, dks_Pozostalo, dks_Tytulem, dks_WolnaSplata, dks_DataZapisu) VALUES ("
                     + (int)Typ + ", " + Sql.Tekst(NumerPelny) + ", " + Sql.Data(Data) + ", " + RachunekPodmiotuId + ", " + ObiektRachBankId + ", "
