@@ -35,8 +35,7 @@ internal static partial class BindingHelper
     }
 
     /// <summary>
-    /// Wypełnia siatkę szablonu kontami planu REW danego typu (kolumny id, Symbol, nmPl, Grupa).
-    /// Wiersze są nowe (Added), więc "Usuń" usuwa je z tabeli, a zapis okna widzi tylko pozostałe.
+    /// Wypełnia siatkę szablonu kontami planu REW danego typu (kolumny id, Symbol, nmPl, Grupa)
     /// </summary>
     public static void TablaPlanu(GridPodstawowy grid, int zId, CutHelper.PlanyKont plan, SqlConnection cn)
     {
@@ -47,8 +46,6 @@ internal static partial class BindingHelper
             DataTable dt = MsSqlU.ExeComToDataTable("SELECT id, Symbol, " + ColumnIds.Get(ColumnIds.eTablOther.nmPl) + ", " + ColumnIds.Get(ColumnIds.eTablOther.Grupa) +
                                                     " FROM " + PlanKontRew + " WHERE " + warunek + " ORDER BY Symbol", cn);
             if (dt == null) return;
-            foreach (DataRow dr in dt.Rows)
-                dr.SetAdded();
             grid.DataSource = dt;
 
             GridView v = grid.MainView as GridView;

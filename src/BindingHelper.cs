@@ -64,9 +64,9 @@ internal static partial class BindingHelper
     /// </summary>
     public static void UstawRepoItemGridLookUpEdit(RepositoryItemLookUpEdit ri, string polaczenie)
     {
-        ri.DataSource = MsSqlU.ExeComToDataTable("SELECT TabX.IdKntNumer, KH__Kontrahent.Knt_Nazwa FROM (SELECT DISTINCT Knt_KntNumer AS IdKntNumer FROM dbo.KH__Kontrahent) TabX " + polaczenie + " ORDER BY TabX.IdKntNumer");
+        ri.DataSource = MsSqlU.ExeComToDataTable("SELECT TabX.IdKntNumer, KH__Kontrahent.Knt_Nazwa1 FROM (SELECT DISTINCT Knt_KntNumer AS IdKntNumer FROM dbo.KH__Kontrahent) TabX " + polaczenie + " ORDER BY TabX.IdKntNumer");
         ri.ValueMember = "IdKntNumer";
-        ri.DisplayMember = "Knt_Nazwa";
+        ri.DisplayMember = "Knt_Nazwa1";
         ri.NullText = string.Empty;
     }
     #endregion

@@ -374,12 +374,12 @@ public sealed partial class MainForm : FrmStandart
 
     void FetchCustomersClick(object sender, ItemClickEventArgs e)
     {
-        PokazTabele("SELECT Knt_KntNumer AS Symbol, Knt_Nazwa AS Nazwa FROM KH__Kontrahent ORDER BY Knt_Nazwa");
+        PokazTabele("SELECT Knt_KntNumer AS Symbol, Knt_Nazwa1 AS Nazwa FROM KH__Kontrahent ORDER BY Knt_Nazwa1");
     }
 
     void FetchDocumentsClick(object sender, ItemClickEventArgs e)
     {
-        PokazTabele("SELECT * FROM dok__Dokument ORDER BY dok_Id");
+        PokazTabele("SELECT * FROM dks__Dokument ORDER BY dks_Id");
     }
 
     void PokazTabele(string zapytanie)

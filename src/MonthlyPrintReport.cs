@@ -78,7 +78,7 @@ public sealed class MonthlyPrintReport : XtraReport
             w["Pozycja"] = kopia.Columns.Contains("Symbol") ? r["Symbol"] + " " + r[kopia.Columns["Symbol"].Ordinal + 1] : r[0];
             foreach (DataColumn c in zest.Columns)
                 if (c.Ordinal > 0 && kopia.Columns.Contains(c.ColumnName) && r[c.ColumnName] != DBNull.Value)
-                    w[c] = Convert.ToDecimal(r[c.ColumnName]);
+                    w[c] = decimal.Round(Convert.ToDecimal(r[c.ColumnName]) + 0.00m, 2);
             zest.Rows.Add(w);
         }
     }

@@ -156,7 +156,7 @@ internal sealed class PaymentImporter
 
         // Rozliczany kontrahent jako LookUpEdit
         DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit _ri = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
-        BindingHelper.UstawRepoItemGridLookUpEdit(_ri, @"LEFT JOIN dbo.KH__Kontrahent ON KH__Kontrahent.Knt_KntNumer) = TabX.IdKntNumer AND KH__Kontrahent.Knt_Akwizytor = 0 AND KH__Kontrahent.Knt_Konsolidacja = 0 AND KH__Kontrahent.Knt_CDim_Handlowiec_Val = 1 AND KH__Kontrahent.Knt_GIDFirma = 0");
+        BindingHelper.UstawRepoItemGridLookUpEdit(_ri, @"LEFT JOIN dbo.KH__Kontrahent ON KH__Kontrahent.Knt_KntNumer = TabX.IdKntNumer AND KH__Kontrahent.Knt_Akwizytor = 0 AND KH__Kontrahent.Knt_Konsolidacja = 0 AND KH__Kontrahent.Knt_CDim_Handlowiec_Val = 1 AND KH__Kontrahent.Knt_GIDFirma = 0");
         gridView.Columns[ColumnName(eCol.IdKontrahenta)].ColumnEdit = _ri;
 
         // Kwota jako SpinEdit z maską
@@ -233,7 +233,7 @@ internal sealed class PaymentImporter
                 string _rozliczaneIdDukumenty = string.Empty;
                 if (_dr[ColumnName(eCol.IdRozrach)] is string)
                     _rozliczaneIdDukumenty = (string)_dr[ColumnName(eCol.IdRozrach)];
-                MatchCollection _idsDokumentow = Regex.Matches(_rozliczaneIdDukumenty, @"(?<=/)([0-9]+)(?[)|( +)para$)");
+                MatchCollection _idsDokumentow = Regex.Matches(_rozliczaneIdDukumenty, @"(?<=/)([0-9]+)(?=[)]|( +)|$)");
 
                 // zapisanie rachunku bankowego
                 string _nrKonta = ((string)_dr[ColumnName(eCol.IdPlatnosci)]).Replace(@" ", string.Empty);

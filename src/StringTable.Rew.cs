@@ -104,8 +104,8 @@ public static partial class StringTable
         #endregion
 
         #region MonthlyReportForm - wydruk
-        t[1875778792] = "Saldo kont - zestawienie miesięczne";
-        t[1875778480] = "Zestawienie miesięczne";
+        t[1875778792] = "Wydruk zestawienia miesięcznego";
+        t[1875778480] = "Saldo kont";
         #endregion
     }
 

@@ -85,3 +85,18 @@ INSERT INTO dks__Dokument (dks_Typ, dks_NrPelny, dks_Data, dks_IdRachunku, dks_I
 GO
 INSERT INTO dks__Dokument (dks_Typ, dks_NrPelny, dks_Data, dks_IdRachunku, dks_IdRachunkuObiektu, dks_TypObiektu, dks_IdObiektu, dks_Kwota, dks_Pozostalo, dks_Tytulem, dks_WolnaSplata, dks_DataZapisu) VALUES (1, N'FS 3/2024', '2024-02-01 00:00:00', NULL, NULL, 1, 2, 200.00, 200.00, N'Faktura FS 3/2024', 0, '2024-02-01 00:00:00')
 GO
+CREATE TABLE tw__Towar (
+    tw_Id int IDENTITY(1,1) PRIMARY KEY,
+    tw_Rodzaj int NOT NULL DEFAULT 1,
+    tw_Symbol nvarchar(40) NOT NULL,
+    tw_Nazwa nvarchar(100) NOT NULL
+)
+GO
+INSERT INTO tw__Towar (tw_Rodzaj, tw_Symbol, tw_Nazwa) VALUES (2, N'CIECIE', N'Cięcie blachy')
+GO
+INSERT INTO tw__Towar (tw_Rodzaj, tw_Symbol, tw_Nazwa) VALUES (2, N'GIECIE', N'Gięcie profili')
+GO
+INSERT INTO tw__Towar (tw_Rodzaj, tw_Symbol, tw_Nazwa) VALUES (2, N'TRANSPORT', N'Transport')
+GO
+INSERT INTO tw__Towar (tw_Rodzaj, tw_Symbol, tw_Nazwa) VALUES (1, N'BLACHA', N'Blacha stalowa 2 mm')
+GO
