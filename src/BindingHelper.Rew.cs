@@ -17,7 +17,7 @@ internal static partial class BindingHelper
 
     /// <summary>
     /// Pozycje szablonu danego typu planu: konta planu REW zapisane w szablonie,
-    /// a gdy szablon nie ma jeszcze pozycji tego typu - wszystkie konta tego typu
+    /// a gdy szablon nie ma jeszcze pozycji tego typu - wszystkie konta syntetyczne tego typu
     /// </summary>
     /// <param name="zId">identyfikator szablonu</param>
     /// <param name="typ">typ planu kont (1, 2)</param>
@@ -27,7 +27,7 @@ internal static partial class BindingHelper
         DataTable dt = MsSqlU.ExeComToDataTable("SELECT " + ColumnNames.tNagU.SkiIdPlanuKont + " FROM " + eTabl.Zzzqa_Anz_SzablonyKontItem +
                                                 " WHERE " + ColumnNames.tNagU.SkiIdSzablonu + " = " + zId + " AND " + ColumnNames.tNagU.SkiTypPlanuKont + " = " + typ);
         if (dt == null) return null;
-        if (dt.Rows.Count == 0) return "TypPlanu = " + typ;
+        if (dt.Rows.Count == 0) return "TypPlanu = " + typ + " AND IdNadrzednego IS NULL";
         string lista = "0";
         foreach (DataRow dr in dt.Rows)
             lista = lista + "," + Convert.ToInt32(dr[0]);

@@ -433,8 +433,15 @@ public sealed partial class MainForm : FrmStandart
             SqlConnection cn = PolaczRew(dr);
             if (cn != null && cn.State == ConnectionState.Open)
             {
-                using (MonthlyReportForm f = new MonthlyReportForm(skId, (dateTo.DateTime - dateFrom.DateTime).Days + 1, cn))
-                    f.ShowDialog(this);
+                int rkId = MsSqlU.ExeComToInt("SELECT " + ColumnIds.TurnoverKind.RkId + " FROM " + ColumnIds.ItemColumns.RokiObrotowe +
+                    " WHERE " + ColumnIds.TurnoverKind.RkSymbol + " = " + ValueConverter.s(dr["SkSymbolRokObrotowy"]), cn);
+                if (rkId > 0)
+                {
+                    using (MonthlyReportForm f = new MonthlyReportForm(skId, rkId, cn))
+                        f.ShowDialog(this);
+                }
+                else
+                    MsgU.UwagaStandart("Nie istnieje rok obrotowy '" + dr["SkSymbolRokObrotowy"] + "' w bazie systemu REW.");
             }
         }
         catch (Exception ex)
