@@ -64,6 +64,9 @@ CREATE TABLE Zzzqa_Anz_SzablonyKont (
     SkId int IDENTITY(1,1) PRIMARY KEY, SkNazwa nvarchar(100) NOT NULL, SkRewSerwer nvarchar(100) NULL, SkRewBaza nvarchar(100) NULL,
     SkRewAutent bit NOT NULL DEFAULT 0, SkRewLogin nvarchar(100) NULL, SkRewHaslo nvarchar(200) NULL, SkSymbolRokObrotowy nvarchar(20) NULL)
 GO
+INSERT INTO Zzzqa_Anz_SzablonyKont (SkNazwa, SkRewSerwer, SkRewBaza, SkRewAutent, SkRewLogin, SkRewHaslo, SkSymbolRokObrotowy)
+VALUES (N'Szablon 2026', N'127.0.0.1,14330', N'REW', 0, N'sa', N'006153107071011233192113000195162060', N'2026')
+GO
 CREATE TABLE Zzzqa_Anz_SzablonyKontItem (
     SkiId int IDENTITY(1,1) PRIMARY KEY, SkiIdSzablonu int NOT NULL, SkiTypPlanuKont int NOT NULL, SkiIdPlanuKont int NOT NULL)
 GO
