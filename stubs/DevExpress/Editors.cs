@@ -567,6 +567,13 @@ namespace DevExpress.XtraEditors
         public override string Text { get => DisplayText; set => EditValue = value; }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (Inner != null && Inner.CanFocus) Inner.Focus(); }
+        /// <summary>Editing keys (Delete, Insert, arrows...) stay with the editor and do not reach the bars' shortcuts.</summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            var k = keyData & Keys.KeyCode;
+            if ((keyData & (Keys.Control | Keys.Alt)) == 0 && (k == Keys.Delete || k == Keys.Insert || k == Keys.Back || k >= Keys.PageUp && k <= Keys.Down)) return false;
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
         public virtual void SelectAll() { }
     }
     #endregion

@@ -172,7 +172,17 @@ namespace DevExpress.XtraGrid
         public void Print() { }
         public void ShowPrintPreview() { }
 
-        class DxGrid : DataGridView { public DxGrid() { DoubleBuffered = true; } }
+        class DxGrid : DataGridView
+        {
+            public DxGrid() { DoubleBuffered = true; }
+            /// <summary>While a cell is edited its editing keys do not reach the bars' shortcuts.</summary>
+            protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+            {
+                var k = keyData & Keys.KeyCode;
+                if (IsCurrentCellInEditMode && (keyData & (Keys.Control | Keys.Alt)) == 0 && (k == Keys.Delete || k == Keys.Insert || k == Keys.Back || k == Keys.Home || k == Keys.End)) return false;
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
+        }
         class DxPanel : Panel { public DxPanel() { DoubleBuffered = true; ResizeRedraw = true; } }
     }
 }
