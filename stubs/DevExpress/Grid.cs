@@ -107,8 +107,8 @@ namespace DevExpress.XtraGrid
             Grid.CellPainting += (s, e) => View?.CellPainting(e);
             Grid.CurrentCellDirtyStateChanged += (s, e) => { if (Grid.IsCurrentCellDirty && Grid.CurrentCell is DataGridViewCheckBoxCell) Grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             Grid.CurrentCellChanged += (s, e) => View?.CheckFocus();
-            Grid.CellMouseClick += (s, e) => View?.CellClick(e, 1);
-            Grid.CellMouseDoubleClick += (s, e) => View?.CellClick(e, 2);
+            Grid.MouseClick += (s, e) => View?.CellClick(e, 1);
+            Grid.MouseDoubleClick += (s, e) => View?.CellClick(e, 2);
             Grid.ColumnHeaderMouseClick += (s, e) => View?.HeaderClick(e);
             Grid.ColumnWidthChanged += (s, e) => View?.UserChangedColumns();
             Grid.ColumnDisplayIndexChanged += (s, e) => View?.UserChangedColumns();
@@ -737,13 +737,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, h));
         }
 
-        internal void CellClick(DataGridViewCellMouseEventArgs e, int clicks)
+        internal void CellClick(MouseEventArgs e, int clicks)
         {
-            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
-            var g = Dgv;
-            var me = new MouseEventArgs(e.Button, clicks, e.X + g.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false).X + g.Left, e.Y + g.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false).Y + g.Top, 0);
-            RowCellClick?.Invoke(this, new RowCellClickEventArgs(me, e.RowIndex, ColumnAt(e.ColumnIndex)));
+            var g = Dgv; if (g == null) return;
+            var ht = g.HitTest(e.X, e.Y);
+            if (ht.Type != DataGridViewHitTestType.Cell || ht.RowIndex < 0 || ht.ColumnIndex < 0) return;
+            var me = new MouseEventArgs(e.Button, clicks, e.X + g.Left, e.Y + g.Top, 0);
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(me, ht.RowIndex, ColumnAt(ht.ColumnIndex)));
         }
+
 
         internal void HeaderClick(DataGridViewCellMouseEventArgs e)
         {
