@@ -135,17 +135,8 @@ public sealed partial class MainForm : FrmStandart
         if (!wczytaj || MsSqlU.ConnectState != ConnectionState.Open)
             return;
         int pozycja = ResultsGridView.FocusedRowHandle;
-        DataTable dt = MsSqlU.ExeComToDataTable(ZapytanieWidoku());
-        if (dt == null)
-            return;
-        trybImportu = false;
-        gridMain.DataSource = null;
-        ResultsGridView.Columns.Clear();
-        gridMain.DataSource = dt;
-        ResultsGridView.PopulateColumns();
-        if (zachowajPozycje && pozycja >= 0 && pozycja < dt.Rows.Count)
+        if (PokazTabele(ZapytanieWidoku()) && zachowajPozycje && pozycja >= 0 && pozycja < ResultsGridView.DataRowCount)
             ResultsGridView.FocusedRowHandle = pozycja;
-        RefreshStatus("Wierszy: " + dt.Rows.Count);
     }
 
     void SetLookup(LookUpEdit edit, DataTable zrodlo, object wartosc, string pole = "Nazwa", bool ukryjPole = false)
@@ -382,17 +373,21 @@ public sealed partial class MainForm : FrmStandart
         PokazTabele("SELECT * FROM dks__Dokument ORDER BY dks_Id");
     }
 
-    void PokazTabele(string zapytanie)
+    /// <summary>
+    /// Pokazuje w siatce wynik zapytania
+    /// </summary>
+    bool PokazTabele(string zapytanie)
     {
         DataTable dt = MsSqlU.ExeComToDataTable(zapytanie);
         if (dt == null)
-            return;
+            return false;
         trybImportu = false;
         gridMain.DataSource = null;
         ResultsGridView.Columns.Clear();
         gridMain.DataSource = dt;
         ResultsGridView.PopulateColumns();
         RefreshStatus("Wierszy: " + dt.Rows.Count);
+        return true;
     }
 
     void RestoreColumnsClick(object sender, ItemClickEventArgs e)
