@@ -41,7 +41,7 @@ public sealed class LicenseInfo : GloU
         if (adres.Length == 1)
             adres = string.Empty;
         int nrL = int.Parse(SzyfrHaslaU.OdKoduj(dr[ColumnNames.Ustawienia.UsLicNr.ToString()].ToString()));
-        string nrLic = nrL.ToString(@"00 00 0000");
+        string nrLic = nrL.ToString(@"00 000 0000");
         if (nrLic.Substring(3, 3) == "001")
             nrLic = nrLic + @" DEMO";
         string nip = dr[ColumnNames.Ustawienia.UsLicNip.ToString()].ToString();

@@ -90,7 +90,7 @@ public sealed partial class MainForm : FrmStandart
         switch (CurrentTable)
         {
             case eTabl.Zest_Iwb_Wyciagi:
-                string s = "SELECT IFNULL(w.TwId, 0) AS Id, t.tw_Id AS WykonawcaUslugi, t.tw_Symbol AS Symbol, IFNULL(w.TwNazwa, t.tw_Nazwa) AS TwNazwa, w.TwRachunek AS Rachunek, w.TwKod AS Kod, w.TwRodzaj AS Rodzaj, w.HistMsgIdValuStms" +
+                string s = "SELECT ISNULL(w.TwId, 0) AS Id, t.tw_Id AS WykonawcaUslugi, t.tw_Symbol AS Symbol, ISNULL(w.TwNazwa, t.tw_Nazwa) AS TwNazwa, w.TwRachunek AS Rachunek, w.TwKod AS Kod, w.TwRodzaj AS Rodzaj, w.HistMsgIdValuStms" +
                     " FROM tw__Towar t LEFT JOIN " + eTabl.Zest_Iwb_Wyciagi + " w ON w.TwIdTowaru = t.tw_Id WHERE t.tw_Rodzaj = 2";
                 if (Lookup2Edit.EditValue is int && (int)Lookup2Edit.EditValue > 0)
                     s += " AND w.TwRodzaj = " + Lookup2Edit.EditValue;
@@ -263,7 +263,7 @@ public sealed partial class MainForm : FrmStandart
                 return;
             }
             Global.ImpWycBank.Win.XtraViewSzablony.AktualnyWidok = ResultsGridView;
-            WorkerPasek work = new WorkerPasek(this, "Import płatności", doImportu);
+            WorkerPasek work = new WorkerPasek(this, "Import płatności", (object)doImportu);
             work.DoWork += PaymentImporter.ProcessPaymentsWork;
             work.RunWorkerAsync();
         }
@@ -342,6 +342,10 @@ public sealed partial class MainForm : FrmStandart
                 return "DzId";
             case eTabl.Zzzqa_Anz_SzablonyKont:
                 return "SkId";
+            case eTabl.Zzzqa_Gartaro_WydanieZewn:
+                return ColumnNames.ItemColumns.ZpiId;
+            case eTabl.Zzzqa_Gartaro_Dziennik:
+                return "GdId";
             default:
                 return null;
         }
@@ -381,11 +385,15 @@ public sealed partial class MainForm : FrmStandart
         DataTable dt = MsSqlU.ExeComToDataTable(zapytanie);
         if (dt == null)
             return false;
+        // te same kolumny (ponowny odczyt widoku): układ kolumn zostaje
+        bool teSame = dt.Columns.Count == ResultsGridView.Columns.Count && ResultsGridView.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().All(c => dt.Columns.Contains(c.FieldName));
         trybImportu = false;
         gridMain.DataSource = null;
-        ResultsGridView.Columns.Clear();
+        if (!teSame)
+            ResultsGridView.Columns.Clear();
         gridMain.DataSource = dt;
-        ResultsGridView.PopulateColumns();
+        if (!teSame)
+            ResultsGridView.PopulateColumns();
         RefreshStatus("Wierszy: " + dt.Rows.Count);
         return true;
     }

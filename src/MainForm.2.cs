@@ -741,11 +741,11 @@ public sealed partial class MainForm : FrmStandart
         this.gridMain.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
         | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
-        this.gridMain.Location = new System.Drawing.Point(5, 59);
+        this.gridMain.Location = new System.Drawing.Point(5, 86);
         this.gridMain.MeniWidok = false;
         this.gridMain.MenuManager = this.barManager;
         this.gridMain.Name = "gridControl1";
-        this.gridMain.Size = new System.Drawing.Size(924, 374);
+        this.gridMain.Size = new System.Drawing.Size(924, 347);
         this.gridMain.TabIndex = 44;
         // 
         // donorsLink

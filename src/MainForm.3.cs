@@ -18,11 +18,11 @@ public sealed partial class MainForm : FrmStandart
         {
             case eTabl.Zest_Iwb_Wyciagi:
                 ResultsGridView.ColumnPanelRowHeight = 40;
-                CheckedCombo1Label.Visible = false;
+                Lookup1Label.Visible = false;
                 Lookup1Edit.Visible = false;
                 Lookup2Label.Left = LogoPictureBox.Left;
                 Lookup2Label.Text = "Rok obrachunkowy";
-                Lookup2Label.Visible = true;
+                Lookup2Label.Visible = Lookup2Edit.Visible = true;
                 Lookup2Edit.Left = Lookup2Label.Left + Lookup2Label.Width + 2 * Lookup2Label.Margin.Right;
                 Lookup2Edit.Width = 100;
 
@@ -49,7 +49,7 @@ public sealed partial class MainForm : FrmStandart
 
                 CheckedCombo1Label.Text = "Rachunek";
                 CheckedCombo1Label.Left = Lookup2Edit.Left + Lookup2Edit.Width + 4 * Lookup2Edit.Margin.Right;
-                CheckedCombo1Label.Visible = true;
+                CheckedCombo1Label.Visible = CheckedCombo1Edit.Visible = true;
 
                 CheckedCombo1Edit.Left = CheckedCombo1Label.Left + CheckedCombo1Label.Width + 2 * CheckedCombo1Label.Margin.Right;
                 CheckedCombo1Edit.Width = 150;
@@ -111,7 +111,7 @@ public sealed partial class MainForm : FrmStandart
             case eTabl.Zzzqa_Ama_UstUslug:
                 ResultsGridView.ColumnPanelRowHeight = 40;
                 Lookup1Label.Text = "Rodzaj";
-                Lookup1Label.Visible = true;
+                Lookup1Label.Visible = Lookup1Edit.Visible = true;
                 Lookup1Edit.Left = Lookup1Label.Left + Lookup1Label.Width + 2 * Lookup1Label.Margin.Right;
                 Lookup1Edit.Width = 100;
 
@@ -141,13 +141,13 @@ public sealed partial class MainForm : FrmStandart
             case eTabl.Zzzqa_Ama_Dziennik:
                 ResultsGridView.ColumnPanelRowHeight = 40;
                 Lookup1Label.Text = "Typ zapisu";
-                Lookup1Label.Visible = true;
+                Lookup1Label.Visible = Lookup1Edit.Visible = true;
                 Lookup1Edit.Width = 130;
                 Lookup1Edit.Left = Lookup1Label.Left + Lookup1Label.Width + 2 * Lookup1Label.Margin.Right;
                 BindingHelper.AddItemsLookUpEdit(Lookup1Edit, "Wszystko", dr["PaLook1"]);
                 Lookup2Label.Text = "Rok";
                 Lookup2Label.Left = Lookup1Edit.Left + Lookup1Edit.Width + 4 * Lookup1Edit.Margin.Right;
-                Lookup2Label.Visible = true;
+                Lookup2Label.Visible = Lookup2Edit.Visible = true;
                 Lookup2Edit.Width = 80;
                 Lookup2Edit.Left = Lookup2Label.Left + Lookup2Label.Width + 2 * Lookup2Label.Margin.Right;
 

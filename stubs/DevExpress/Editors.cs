@@ -477,8 +477,8 @@ namespace DevExpress.XtraEditors
         public int SplitterPosition { get => split.SplitterDistance; set { position = value; ApplyPosition(); } }
         void ApplyPosition() { if (position > 0) try { split.SplitterDistance = position; } catch (Exception) { } }
         protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); ApplyPosition(); }
-        public void BeginInit() { }
-        public void EndInit() => ApplyPosition();
+        public void BeginInit() { Panel1.SuspendLayout(); Panel2.SuspendLayout(); }
+        public void EndInit() { split.Bounds = ClientRectangle; ApplyPosition(); Panel1.ResumeLayout(false); Panel2.ResumeLayout(false); }
     }
 
     public class HScrollBar : System.Windows.Forms.HScrollBar { }

@@ -87,7 +87,7 @@ public sealed class Dialogi : IDisposable
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (f is FileDialog || f.GetType().Name.Contains("FileDialog"))
+                if (f is FileDialog || f.GetType().Name.Contains("FileDialog") || f.GetType().Name == "DialogForm")
                 {
                     var pole = Wszystkie(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     if (pole != null && plik != null) { pole.Text = plik; Wszystkie(f).OfType<Button>().First(b => b.DialogResult == DialogResult.OK || b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick(); }
@@ -96,7 +96,7 @@ public sealed class Dialogi : IDisposable
                 {
                     var pole = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                     Teksty.Add(pole != null ? (string)pole.GetValue(f) : f.Text);
-                    var b = Wszystkie(f).OfType<Button>().FirstOrDefault(x => x.DialogResult == odpowiedz) ?? Wszystkie(f).OfType<Button>().First();
+                    var b = Wszystkie(f).OfType<Button>().FirstOrDefault(x => x.Text == odpowiedz.ToString()) ?? Wszystkie(f).OfType<Button>().First();
                     b.PerformClick();
                 }
             }
