@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -63,7 +64,6 @@ public sealed class PaymentTests
     {
         NaFormie(Plik(wiersz), (f, v, d) =>
         {
-            Dialogi.Czekaj(300);
             Assert.Equal(new[] { blad }, d.Teksty);
             Assert.StartsWith("Wierszy: ", Dialogi.Pole<BarStaticItem>(f, "recordCount").Caption);
             Assert.False(((DataTable)v.GridControl.DataSource).Columns.Contains("Import"));
@@ -125,7 +125,7 @@ public sealed class PaymentTests
                 var dt = (DataTable)v.GridControl.DataSource;
                 dt.Rows[1]["Kontrahent"] = DBNull.Value;
                 var w = new WorkerPasek(f, "Import płatności", (object)dt.Rows.Cast<DataRow>().ToArray());
-                w.DoWork += (System.ComponentModel.DoWorkEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.DoWorkEventHandler), typeof(MainForm).Assembly.GetType("PaymentImporter").GetMethod("ProcessPaymentsWork"));
+                w.DoWork += (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), typeof(MainForm).Assembly.GetType("PaymentImporter").GetMethod("ProcessPaymentsWork"));
                 string raport = Raport(() => Assert.True(w.Uruchom()));
                 Assert.Contains("Płatność 1 z 3 na koncie Zero" + Environment.NewLine + LogiU.cLista + "Kwota nie może być zero!", raport);
                 Assert.Contains("Płatność 2 z 3 na koncie Brak" + Environment.NewLine + LogiU.cLista + "Dodawanie tylko z obiektem rozliczającym!", raport);

@@ -121,7 +121,8 @@ public sealed class Dialogi : IDisposable
     public static void Watek(Action praca)
     {
         Exception blad = null;
-        var t = new System.Threading.Thread(() => { try { praca(); } catch (Exception ex) { blad = ex; } });
+        // mono's WindowsFormsSynchronizationContext posts through one static control made on the first UI thread: point it at this one (BackgroundWorker events)
+        var t = new System.Threading.Thread(() => { try { var c = new Control(); c.CreateControl(); typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.SetValue(null, c); praca(); } catch (Exception ex) { blad = ex; } });
         t.SetApartmentState(System.Threading.ApartmentState.STA);
         t.Start();
         t.Join();
