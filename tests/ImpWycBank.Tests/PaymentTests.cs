@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -30,13 +31,17 @@ public sealed class PaymentTests
     {
         Dialogi.Watek(() =>
         {
+            // the Sfera status event still holds the MainForms of earlier tests
+            typeof(SferaU).GetField("OnStatusChangeSub", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             using (var f = new MainForm(new[] { "ConfigFile", baza.ConfigFile }))
             using (var d = new Dialogi(DialogResult.OK, plik))
             {
                 f.Show();
+                typeof(MainForm).Assembly.GetType("Program").GetField("MainForm").SetValue(null, f);
                 var item = Dialogi.Pole<BarButtonItem>(f, "toolbarRefresh");
                 Dialogi.Wywolaj(f, "ImportFilesClick", item, new ItemClickEventArgs(item, null));
                 praca(f, Dialogi.Pole<GridView>(f, "ResultsGridView"), d);
+                SferaU.ZakonczWszystkie();
             }
         });
     }
@@ -70,7 +75,7 @@ public sealed class PaymentTests
         });
     }
 
-    /// <summary>Posts rows, waits for the report and gives its text</summary>
+    /// <summary>Posts rows and gives the report</summary>
     static string Raport(Action zapisz)
     {
         DateTime start = DateTime.Now.AddSeconds(-1);
@@ -95,7 +100,6 @@ public sealed class PaymentTests
         string konto = "55" + DateTime.Now.Ticks.ToString().Substring(4, 14) + "0000000103";
         NaFormie(Plik("20240305|" + konto + "|120|8000|1|Anna|Za FS J4|1", "20240305|" + konto + "|120|1200|1|Anna|Nie|2"), (f, v, d) =>
         {
-            typeof(MainForm).Assembly.GetType("Program").GetField("MainForm").SetValue(null, f);
             var dt = (DataTable)v.GridControl.DataSource;
             dt.Rows[0]["Import"] = true;
             dt.Rows[0]["Rozrachunki"] = "FS J4 /" + faktura;
@@ -118,10 +122,9 @@ public sealed class PaymentTests
         MsSqlU.ExeCom("UPDATE Braretec_Iwb_Ustawienia SET UsLogiNieOtwPliku = 1, UsLogiTylkoBledy = 1");
         try
         {
-            NaFormie(Plik("20240306|83 1090 1014 0000 0000 0000 0102|120|0|1|Zero|Zero|1", "20240306|83 1090 1014 0000 0000 0000 0102|120|100|1|Brak|Brak|2",
-                          "20240306|83 1090 1014 0000 0000 0000 0102|120|300|1|Nowak|Dobra|3"), (f, v, d) =>
+            string k = "20240306|83 1090 1014 0000 0000 0000 0102|120|";
+            NaFormie(Plik(k + "0|1|Zero|Zero|1", k + "100|1|Brak|Brak|2", k + "300|1|Nowak|Dobra|3"), (f, v, d) =>
             {
-                typeof(MainForm).Assembly.GetType("Program").GetField("MainForm").SetValue(null, f);
                 var dt = (DataTable)v.GridControl.DataSource;
                 dt.Rows[1]["Kontrahent"] = DBNull.Value;
                 var w = new WorkerPasek(f, "Import płatności", (object)dt.Rows.Cast<DataRow>().ToArray());

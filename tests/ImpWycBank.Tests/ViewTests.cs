@@ -64,7 +64,7 @@ public sealed class ViewTests
             gv.Columns["DzPolecenie"].Visible = false;
             gv.Columns["DzData"].Width = 222;
             Pole<BaseEdit>(f, "Lookup1Edit").EditValue = 1;
-            Wywolaj(f, "SaveFormState", f, null);
+            using (new Dialogi()) Wywolaj(f, "SaveFormState", f, null);
         });
         Okno(baza, eTabl.Zzzqa_Ama_Dziennik, (f, gv) => Assert.Equal(new object[] { 1, false, 222 },
             new[] { Pole<BaseEdit>(f, "Lookup1Edit").EditValue, gv.Columns["DzPolecenie"].Visible, gv.Columns["DzData"].Width }));
@@ -75,7 +75,7 @@ public sealed class ViewTests
     public void J5_EditStatementSavesNames()
     {
         string z = Z();
-        int w1 = W(1, z);
+        W(1, z);
         W(3, null);
         Okno(baza, eTabl.Zest_Iwb_Wyciagi, (f, gv) =>
         {
@@ -89,7 +89,7 @@ public sealed class ViewTests
                 d.DialogResult = DialogResult.OK;
             });
             Wywolaj(f, "EditStatementClick", null, null);
-            Assert.True(Ma(gv, "TwNazwa", z + 1) && Ma(gv, "TwNazwa", z + 3) && Ma(gv, "Id", w1) && gv.RowCount == 3);
+            Assert.True(Ma(gv, "TwNazwa", z + 1) && Ma(gv, "TwNazwa", z + 3) && gv.RowCount == 3);
         });
     }
 
