@@ -127,8 +127,8 @@ public sealed partial class MainForm : FrmStandart
 
                 Lookup2Label.Visible = false;
                 Lookup2Edit.Visible = false;
-                CheckedCombo1Label.Visible = false;
-                CheckedCombo1Edit.Visible = false;
+                CheckedCombo1Label.Visible = Text1Label.Visible = false;
+                CheckedCombo1Edit.Visible = Text1Edit.Visible = false;
                 CheckedCombo2Label.Visible = false;
                 CheckedCombo2Edit.Visible = false;
                 Lookup3Label.Visible = false;
@@ -181,8 +181,8 @@ public sealed partial class MainForm : FrmStandart
                 dateTo.Visible = true;
 
 
-                CheckedCombo1Label.Visible = false;
-                CheckedCombo1Edit.Visible = false;
+                CheckedCombo1Label.Visible = Text1Label.Visible = false;
+                CheckedCombo1Edit.Visible = Text1Edit.Visible = false;
                 CheckedCombo2Label.Visible = false;
                 CheckedCombo2Edit.Visible = false;
 

@@ -253,7 +253,9 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
     private void ExitApplication(object sender, EventArgs e)
     {
-        Application.Exit();
+        // zamknięcie okna (FormClosed zapisuje stan widoku; Application.Exit pod Mono go nie zgłasza)
+        trayIcon.Visible = false;
+        Close();
     }
 
     private void HideOnMinimize(object sender, EventArgs e)
