@@ -83,7 +83,7 @@ public sealed class PaymentTests
         var katalog = new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConstU.cKatalogRaportow));
         for (int i = 0; i < 150; i++, Dialogi.Czekaj(100))
         {
-            var r = katalog.Exists ? katalog.GetFiles("Raport importu operacji bankowych*.txt").FirstOrDefault(p => p.LastWriteTime >= start) : null;
+            var r = Directory.Exists(katalog.FullName) ? katalog.GetFiles("Raport importu operacji bankowych*.txt").FirstOrDefault(p => p.LastWriteTime >= start) : null;
             if (r != null) { Dialogi.Czekaj(300); return File.ReadAllText(r.FullName); }
         }
         throw new TimeoutException("Brak raportu");
