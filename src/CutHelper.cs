@@ -64,6 +64,10 @@ public static class CutHelper
                 return "Ski";
             case eTabl.Zest_Iwb_Wyciagi:
                 return "Tw";
+            case eTabl.Zest_ImportCsv:
+                return "Ic";
+            case eTabl.Zzzqa_Gartaro_Dziennik:
+                return "Gd";
             default:
                 return tabl.ToString();
         }

@@ -171,14 +171,6 @@ public sealed partial class MainForm : FrmStandart
     {
         return ResultsGridView.GetSelectedRows().Where(h => h >= 0).Select(h => ResultsGridView.GetDataRow(h)).Where(r => r != null).ToArray();
     }
-
-    /// <summary>
-    /// Połączenie z bazą REW szablonu
-    /// </summary>
-    SqlConnection PolaczRew(DataRow dr)
-    {
-        return MsSqlU.Polacz((string)dr["SkRewSerwer"], (string)dr["SkRewBaza"], (bool)dr["SkRewAutent"], (string)dr["SkRewLogin"], SzyfrHaslaU.OdKoduj((string)dr["SkRewHaslo"]));
-    }
     #endregion
 
     #region Zdarzenia siatki
@@ -305,49 +297,23 @@ public sealed partial class MainForm : FrmStandart
         try
         {
             DataRow[] wiersze = ZaznaczoneWiersze();
-            string klucz = KluczWidoku();
-            if (trybImportu || klucz == null || wiersze.Length == 0)
+            // kolumna klucza tabeli widoku
+            string klucz = CurrentTable == eTabl.Zzzqa_Gartaro_WydanieZewn ? ColumnNames.ItemColumns.ZpiId : CutHelper.abr(CurrentTable) + "Id";
+            if (trybImportu || wiersze.Length == 0)
                 return;
             if (XtraMessageBox.Show("Usunąć zaznaczone wiersze (" + wiersze.Length + ")?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
-            eTabl tabl = CurrentTable == eTabl.Zest_Iwb_Wyciagi ? eTabl.Zest_Iwb_Wyciagi : CurrentTable;
             foreach (DataRow dr in wiersze)
             {
                 object id = dr[klucz == "TwId" ? "Id" : klucz];
                 if (Convert.ToInt32(id) > 0)
-                    SqlOperationLog.WriteLog("DELETE FROM " + tabl + " WHERE " + klucz + " = " + id, tabl, eOperacje.Usun, id);
+                    SqlOperationLog.WriteLog("DELETE FROM " + CurrentTable + " WHERE " + klucz + " = " + id, CurrentTable, eOperacje.Usun, id);
             }
             PobierzZazncznoNaFormatkachStart(true, false);
         }
         catch (Exception ex)
         {
             MsgU.ErrorStandart(ex.Message);
-        }
-    }
-
-    /// <summary>
-    /// Kolumna klucza tabeli widoku
-    /// </summary>
-    string KluczWidoku()
-    {
-        switch (CurrentTable)
-        {
-            case eTabl.Zest_Iwb_Wyciagi:
-                return "TwId";
-            case eTabl.Zest_ImportCsv:
-                return "IcId";
-            case eTabl.Zzzqa_Ama_UstUslug:
-                return "UuId";
-            case eTabl.Zzzqa_Ama_Dziennik:
-                return "DzId";
-            case eTabl.Zzzqa_Anz_SzablonyKont:
-                return "SkId";
-            case eTabl.Zzzqa_Gartaro_WydanieZewn:
-                return ColumnNames.ItemColumns.ZpiId;
-            case eTabl.Zzzqa_Gartaro_Dziennik:
-                return "GdId";
-            default:
-                return null;
         }
     }
 
@@ -433,7 +399,7 @@ public sealed partial class MainForm : FrmStandart
                 return;
             int skId = Convert.ToInt32(ResultsGridView.GetFocusedRowCellValue("SkId"));
             DataRow dr = MsSqlU.ExeComToDataRow("SELECT * FROM " + eTabl.Zzzqa_Anz_SzablonyKont + " WHERE SkId = " + skId);
-            SqlConnection cn = PolaczRew(dr);
+            SqlConnection cn = MsSqlU.Polacz((string)dr["SkRewSerwer"], (string)dr["SkRewBaza"], (bool)dr["SkRewAutent"], (string)dr["SkRewLogin"], SzyfrHaslaU.OdKoduj((string)dr["SkRewHaslo"]));
             if (cn != null && cn.State == ConnectionState.Open)
             {
                 int rkId = MsSqlU.ExeComToInt("SELECT " + ColumnIds.TurnoverKind.RkId + " FROM " + ColumnIds.ItemColumns.RokiObrotowe +

@@ -87,7 +87,7 @@ public sealed class Dialogi : IDisposable
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (f is FileDialog || f.GetType().Name.Contains("FileDialog") || f.GetType().Name == "DialogForm")
+                if (f.GetType().Name.Contains("FileDialog") || f.GetType().Name == "DialogForm")
                 {
                     var pole = Wszystkie(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     if (pole != null && plik != null) { pole.Text = plik; Wszystkie(f).OfType<Button>().First(b => b.DialogResult == DialogResult.OK || b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick(); }
