@@ -35,6 +35,15 @@ internal static partial class BindingHelper
     }
 
     /// <summary>
+    /// Konta planu REW spełniające warunek (kolumny id, Symbol, nmPl, Grupa)
+    /// </summary>
+    public static DataTable KontaPlanu(string warunek, SqlConnection cn)
+    {
+        return MsSqlU.ExeComToDataTable("SELECT id, Symbol, " + ColumnIds.Get(ColumnIds.eTablOther.nmPl) + ", " + ColumnIds.Get(ColumnIds.eTablOther.Grupa) +
+                                        " FROM " + PlanKontRew + " WHERE " + warunek + " ORDER BY Symbol", cn);
+    }
+
+    /// <summary>
     /// Wypełnia siatkę szablonu kontami planu REW danego typu (kolumny id, Symbol, nmPl, Grupa)
     /// </summary>
     public static void TablaPlanu(GridPodstawowy grid, int zId, CutHelper.PlanyKont plan, SqlConnection cn)
@@ -43,8 +52,7 @@ internal static partial class BindingHelper
         {
             string warunek = WarunekPlanu(zId, (int)plan);
             if (warunek == null) return;
-            DataTable dt = MsSqlU.ExeComToDataTable("SELECT id, Symbol, " + ColumnIds.Get(ColumnIds.eTablOther.nmPl) + ", " + ColumnIds.Get(ColumnIds.eTablOther.Grupa) +
-                                                    " FROM " + PlanKontRew + " WHERE " + warunek + " ORDER BY Symbol", cn);
+            DataTable dt = KontaPlanu(warunek, cn);
             if (dt == null) return;
             grid.DataSource = dt;
 

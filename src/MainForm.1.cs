@@ -208,7 +208,7 @@ public sealed partial class MainForm : FrmStandart
     void Xle_NzeKonta_Edit(object sender, OpenLinkEventArgs e)
     {
         DataRow[] wiersze = ZaznaczoneWiersze();
-        if (wiersze.Length == 0)
+        if (trybImportu || wiersze.Length == 0)
             return;
         using (DataRowsGridForm f = new DataRowsGridForm(wiersze))
         {
@@ -245,6 +245,7 @@ public sealed partial class MainForm : FrmStandart
     {
         try
         {
+            ResultsGridView.CloseEditor();
             DataTable dt = gridMain.DataSource as DataTable;
             if (!trybImportu || dt == null)
                 return;

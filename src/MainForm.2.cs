@@ -271,12 +271,12 @@ public sealed partial class MainForm : FrmStandart
         this.helpMenu.Id = 11;
         this.helpMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
         new DevExpress.XtraBars.LinkPersistInfo(this.toolbarRefresh),
+        new DevExpress.XtraBars.LinkPersistInfo(this.toolbarSave),
         new DevExpress.XtraBars.LinkPersistInfo(this.menuClose),
         new DevExpress.XtraBars.LinkPersistInfo(this.toolsLog),
         new DevExpress.XtraBars.LinkPersistInfo(this.toolsRestore),
         new DevExpress.XtraBars.LinkPersistInfo(this.toolsSync, true)});
         this.helpMenu.Name = "Menu";
-        this.helpMenu.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
         // 
         // toolbarRefresh
         // 
@@ -372,7 +372,6 @@ public sealed partial class MainForm : FrmStandart
         this.toolsReset.Caption = "&Pokaż saldo konta";
         this.toolsReset.Id = 60;
         this.toolsReset.Name = "PokazSaldoKonta";
-        this.toolsReset.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
         this.toolsReset.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowAccountBalanceClick);
         // 
         // toolsImport

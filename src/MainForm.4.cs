@@ -231,7 +231,11 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         if (e.Button == MouseButtons.Left)
         {
 
+            // still minimised while shown: HideOnMinimize would hide it again at once
+            this.Resize -= HideOnMinimize;
             Show();
+            this.WindowState = FormWindowState.Normal;
+            this.Resize += HideOnMinimize;
             this.TopMost = true;
             this.TopMost = false;
             this.Activate();

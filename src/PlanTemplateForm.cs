@@ -388,6 +388,7 @@ public sealed class PlanTemplateForm : FrmStandart
     // 
     private void LinkAdd_Click(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
     {
+        LinkDodaj(gridPodstawowyZrodlo);
     }
 
     //
@@ -403,6 +404,7 @@ public sealed class PlanTemplateForm : FrmStandart
     // 
     private void LinkAdd1_Click(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
     {
+        LinkDodaj(gridPodstawowyDocelowe);
     }
 
     #region global function private void Grid_Source_Targ_Assign()
@@ -413,6 +415,7 @@ public sealed class PlanTemplateForm : FrmStandart
         {
             var add = table.NewRow();
             add["id"] = row["id"];
+            add["Symbol"] = row["Symbol"];
             add[ColumnIds.Get(ColumnIds.eTablOther.nmPl) ] = row[ColumnIds.Get(ColumnIds.eTablOther.nmPl) ];
             add[ColumnIds.Get(ColumnIds.eTablOther.Grupa)] = row[ColumnIds.Get(ColumnIds.eTablOther.Grupa)];
             table.Rows.Add(add);
@@ -426,7 +429,14 @@ public sealed class PlanTemplateForm : FrmStandart
     {
         try
         {
-            grid.ViewAddRow();
+            // konta planu REW typu siatki (z analitycznymi), których siatka nie ma
+            var table = grid.DataSource as DataTable;
+            var plan = BindingHelper.KontaPlanu("TypPlanu = " + (int)(grid == gridPodstawowyZrodlo ? CutHelper.PlanyKont.PlanRzeczowo : CutHelper.PlanyKont.PlanFinansowo), connInsert);
+            if (table == null || plan == null) return;
+            var brakujace = new List<DataRow>();
+            foreach (DataRow row in plan.Rows)
+                if (table.Select("id = " + row["id"]).Length == 0) brakujace.Add(row);
+            Grid_Source_Targ_Assign(brakujace, grid);
         }
         catch (Exception ex)
         {

@@ -660,7 +660,7 @@ namespace DevExpress.XtraEditors
         {
             if (!Properties.IsList) return base.CreateInner();
             Combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, IntegralHeight = false };
-            Combo.SelectionChangeCommitted += (s, e) => { if (Combo.SelectedIndex >= 0 && Combo.SelectedIndex < values.Count) UserChange(values[Combo.SelectedIndex]); };
+            Combo.SelectedIndexChanged += (s, e) => { if (Combo.SelectedIndex >= 0 && Combo.SelectedIndex < values.Count) UserChange(values[Combo.SelectedIndex]); };
             Combo.DropDown += (s, e) => FillList();
             return Combo;
         }

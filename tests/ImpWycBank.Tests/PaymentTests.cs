@@ -38,8 +38,7 @@ public sealed class PaymentTests
             {
                 f.Show();
                 typeof(MainForm).Assembly.GetType("Program").GetField("MainForm").SetValue(null, f);
-                var item = Dialogi.Pole<BarButtonItem>(f, "toolbarRefresh");
-                Dialogi.Wywolaj(f, "ImportFilesClick", item, new ItemClickEventArgs(item, null));
+                Dialogi.Menu(f, "Wyciąg", "Import plików");
                 praca(f, Dialogi.Pole<GridView>(f, "ResultsGridView"), d);
                 SferaU.ZakonczWszystkie();
             }
@@ -58,6 +57,8 @@ public sealed class PaymentTests
             Assert.Equal("Jan Kowalski Usługi Remontowe", v.GetRowCellDisplayText(0, "Kontrahent"));
             Assert.True(v.Columns["Import"].OptionsColumn.AllowEdit && v.Columns["Rozrachunki"].OptionsColumn.AllowEdit);
             Assert.False(v.Columns["Kwota"].OptionsColumn.AllowEdit);
+            // the statement edit belongs to the view's rows, not to the payments
+            Dialogi.Menu(f, "Edycja", "Edycja Wyciągu");
             Assert.Empty(d.Teksty);
         });
     }
@@ -101,9 +102,12 @@ public sealed class PaymentTests
         NaFormie(Plik("20240305|" + konto + "|120|8000|1|Anna|Za FS J4|1", "20240305|" + konto + "|120|1200|1|Anna|Nie|2"), (f, v, d) =>
         {
             var dt = (DataTable)v.GridControl.DataSource;
-            dt.Rows[0]["Import"] = true;
             dt.Rows[0]["Rozrachunki"] = "FS J4 /" + faktura;
-            string raport = Raport(() => Dialogi.Wywolaj(f, "SaveChangesClick", null, null));
+            // a click on the check box: the cell stays in edit mode
+            var g = v.GridControl.Controls.OfType<DataGridView>().Single();
+            v.FocusedColumn = v.Columns["Import"];
+            Dialogi.Wywolaj(g, "OnCellContentClick", new DataGridViewCellEventArgs(g.CurrentCell.ColumnIndex, 0));
+            string raport = Raport(() => Dialogi.Menu(f, "Edycja", "Zapisz zmiany"));
             Assert.Contains("Import wykonany pomyślnie, numer tytułu płatności: Zapłata za FS J4", raport);
             Assert.Contains("Zaimportowano płatności: 1 z 1", raport);
             Assert.DoesNotContain("Błędne", raport);

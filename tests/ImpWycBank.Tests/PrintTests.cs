@@ -65,7 +65,7 @@ public sealed class PrintTests
             var p = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", (System.Reflection.BindingFlags)40);
             var stary = p.GetValue(null);
             p.SetValue(null, f);
-            Wywolaj(f, "PrintBatchClick", null, null);
+            Menu(f, "Wyciąg", "Wydruk paczki");
             for (int i = 0; i < 50 && Directory.GetFiles(kat).Length < 2; i++) Czekaj(100);
             p.SetValue(null, stary);
         });

@@ -68,12 +68,14 @@ public sealed class RewTests
     {
         int skId = Szablon("2026");
         string[] zrodlo = null, docelowe = null;
+        Func<GridPodstawowy, string[]> konta = x => ((DataTable)x.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["Symbol"]).ToArray();
+        Func<string[]> items = () => MsSqlU.ExeComToDataTable("SELECT SkiTypPlanuKont, SkiIdPlanuKont FROM Zzzqa_Anz_SzablonyKontItem WHERE SkiIdSzablonu = " + skId + " ORDER BY SkiTypPlanuKont, SkiIdPlanuKont")
+            .Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]).ToArray();
         WidokSzablonow(skId, (f, v, h) =>
         {
             Gdy<PlanTemplateForm>(p =>
             {
                 var g = Pole<GridPodstawowy>(p, "gridPodstawowyDocelowe");
-                Func<GridPodstawowy, string[]> konta = x => ((DataTable)x.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["Symbol"]).ToArray();
                 zrodlo = konta(Pole<GridPodstawowy>(p, "gridPodstawowyZrodlo"));
                 var w = (GridView)g.MainView;
                 w.ClearSelection();
@@ -87,8 +89,23 @@ public sealed class RewTests
         });
         Assert.Equal(new[] { "700", "750" }, zrodlo);
         Assert.Equal(new[] { "401", "404" }, docelowe);
-        var items = MsSqlU.ExeComToDataTable("SELECT SkiTypPlanuKont, SkiIdPlanuKont FROM Zzzqa_Anz_SzablonyKontItem WHERE SkiIdSzablonu = " + skId + " ORDER BY SkiTypPlanuKont, SkiIdPlanuKont");
-        Assert.Equal(new[] { "1:8", "1:11", "2:5", "2:7" }, items.Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
+        Assert.Equal(new[] { "1:8", "1:11", "2:5", "2:7" }, items());
+        // "Dodaj" puts back the plan's accounts the grid lacks, sub-accounts included
+        WidokSzablonow(skId, (f, v, h) =>
+        {
+            Gdy<PlanTemplateForm>(p =>
+            {
+                Pole<HyperLinkEdit>(p, "hyperLinkEditAdd").ShowBrowser();
+                Pole<HyperLinkEdit>(p, "hyperLinkEditAdd1").ShowBrowser();
+                zrodlo = konta(Pole<GridPodstawowy>(p, "gridPodstawowyZrodlo"));
+                docelowe = konta(Pole<GridPodstawowy>(p, "gridPodstawowyDocelowe"));
+                Pole<SimpleButton>(p, "btnOk").PerformClick();
+            });
+            Klik(f, v, h);
+        });
+        Assert.Equal(new[] { "700", "750", "700-01", "700-02" }, zrodlo);
+        Assert.Equal(new[] { "401", "404", "402" }, docelowe);
+        Assert.Equal(new[] { "1:8", "1:9", "1:10", "1:11", "2:5", "2:6", "2:7" }, items());
     }
 
     [Fact]
@@ -111,7 +128,7 @@ public sealed class RewTests
         WidokSzablonow(skId, (f, v, h) =>
         {
             Gdy<MonthlyReportForm>(m => { t = Siatki(m); m.Close(); });
-            Wywolaj(f, "ShowAccountBalanceClick", null, null);
+            Menu(f, "Edycja", "Pokaż saldo konta");
         });
         Assert.Equal(new object[] { "700", 14500m, 42500m }, new[] { "Symbol", "02.2026", "Razem 2026" }.Select(c => t[0].Rows[0][c]));
         Assert.Equal(200m, t[0].Rows[1]["05.2026"]);

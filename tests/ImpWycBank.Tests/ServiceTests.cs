@@ -53,8 +53,14 @@ public sealed class ServiceTests
                 Wywolaj(f, "otworzNowego", eTabl.Zzzqa_Ama_UstUslug);
                 var widok = Pole<GridView>(f, "ResultsGridView");
                 Action edycja = () => Wywolaj(f, "EditStatementClick", null, null);
+                string nazwa = (string)MsSqlU.ExeComToDataRow("SELECT tw_Nazwa FROM tw__Towar WHERE tw_Id = " + usluga)[0];
                 using (new Dialogi(DialogResult.Yes))
-                    Assert.Null(Zatwierdz(edycja, s => Pole<LookUpEdit>(s, "EditUslugi").EditValue = usluga));
+                    Assert.Null(Zatwierdz(edycja, s =>
+                    {
+                        // a choice with the arrow keys moves the list's index
+                        var lista = Pole<LookUpEdit>(s, "EditUslugi").Controls.OfType<ComboBox>().Single();
+                        lista.SelectedIndex = lista.Items.IndexOf(nazwa);
+                    }));
                 id = MsSqlU.ExeComToInt("SELECT UuId FROM Zzzqa_Ama_UstUslug WHERE UuTypCiecia = 1 AND UuIdUslugi = " + usluga);
                 widok.FocusedRowHandle = widok.RowCount - 1;
                 using (new Dialogi(DialogResult.No))

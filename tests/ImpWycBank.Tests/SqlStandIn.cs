@@ -139,6 +139,21 @@ public sealed class Dialogi : IDisposable
         while (sw.ElapsedMilliseconds < ms) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
     }
 
+    /// <summary>
+    /// Clicks an item of the form's menu bar by its captions, through the items a user sees
+    /// </summary>
+    public static void Menu(Form f, params string[] sciezka)
+    {
+        ToolStripItemCollection pozycje = Wszystkie(f).OfType<MenuStrip>().First().Items;
+        ToolStripMenuItem pozycja = null;
+        foreach (string tekst in sciezka)
+        {
+            pozycja = pozycje.OfType<ToolStripMenuItem>().Single(p => p.Available && p.Text.Replace("&", "") == tekst);
+            pozycje = pozycja.DropDownItems;
+        }
+        pozycja.PerformClick();
+    }
+
     public static T Pole<T>(object obiekt, string nazwa)
     {
         return (T)obiekt.GetType().GetField(nazwa, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(obiekt);
