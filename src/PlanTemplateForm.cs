@@ -388,7 +388,7 @@ public sealed class PlanTemplateForm : FrmStandart
     // 
     private void LinkAdd_Click(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
     {
-        LinkDodaj(gridPodstawowyZrodlo);
+        LinkDodaj(gridPodstawowyZrodlo, CutHelper.PlanyKont.PlanRzeczowo);
     }
 
     //
@@ -404,7 +404,7 @@ public sealed class PlanTemplateForm : FrmStandart
     // 
     private void LinkAdd1_Click(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
     {
-        LinkDodaj(gridPodstawowyDocelowe);
+        LinkDodaj(gridPodstawowyDocelowe, CutHelper.PlanyKont.PlanFinansowo);
     }
 
     #region global function private void Grid_Source_Targ_Assign()
@@ -425,13 +425,13 @@ public sealed class PlanTemplateForm : FrmStandart
 
     #region operacje na wierszach gridów
 
-    private void LinkDodaj(GridPodstawowy grid)
+    private void LinkDodaj(GridPodstawowy grid, CutHelper.PlanyKont typ)
     {
         try
         {
-            // konta planu REW typu siatki (z analitycznymi), których siatka nie ma
+            // konta planu REW danego typu (z analitycznymi), których siatka nie ma
             var table = grid.DataSource as DataTable;
-            var plan = BindingHelper.KontaPlanu("TypPlanu = " + (int)(grid == gridPodstawowyZrodlo ? CutHelper.PlanyKont.PlanRzeczowo : CutHelper.PlanyKont.PlanFinansowo), connInsert);
+            var plan = BindingHelper.KontaPlanu("TypPlanu = " + (int)typ, connInsert);
             if (table == null || plan == null) return;
             var brakujace = new List<DataRow>();
             foreach (DataRow row in plan.Rows)
