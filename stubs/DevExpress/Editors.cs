@@ -1003,7 +1003,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         }
         public ValidationRule GetValidationRule(Control control) => rules.FirstOrDefault(kv => kv.Key == control).Value;
 
-        /// <summary>Checks every rule, shows each failed rule's ErrorText by its control; false if any failed.</summary>
+        /// <summary>Checks the rule of every enabled control, shows each failed rule's ErrorText by its control; false if any failed.</summary>
         public bool Validate()
         {
             bool ok = true;
@@ -1013,7 +1013,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public bool Validate(Control control)
         {
             var rule = GetValidationRule(control);
-            if (rule == null) return true;
+            if (rule == null || !control.Enabled) { RemoveControlError(control); return true; }
             bool ok;
             try { ok = rule.Validate(control, control is BaseEdit b ? b.EditValue : control.Text); }
             catch (Exception ex) { ok = false; rule.ErrorText = ex.Message; }

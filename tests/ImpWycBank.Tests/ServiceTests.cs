@@ -60,13 +60,15 @@ public sealed class ServiceTests
                         // a choice with the arrow keys moves the list's index
                         var lista = Pole<LookUpEdit>(s, "EditUslugi").Controls.OfType<ComboBox>().Single();
                         lista.SelectedIndex = lista.Items.IndexOf(nazwa);
+                        Pole<CheckEdit>(s, "CheckEditCiecie").Checked = false;
                     }));
-                id = MsSqlU.ExeComToInt("SELECT UuId FROM Zzzqa_Ama_UstUslug WHERE UuTypCiecia = 1 AND UuIdUslugi = " + usluga);
+                id = MsSqlU.ExeComToInt("SELECT UuId FROM Zzzqa_Ama_UstUslug WHERE UuCiecie = 0 AND UuGiecie = 1 AND UuTypCiecia = 0 AND UuIdUslugi = " + usluga);
                 widok.FocusedRowHandle = widok.RowCount - 1;
                 using (new Dialogi(DialogResult.No))
                     Assert.Null(Zatwierdz(edycja, s =>
                     {
                         Assert.Equal(usluga, Convert.ToInt32(Pole<LookUpEdit>(s, "EditUslugi").EditValue));
+                        Pole<CheckEdit>(s, "CheckEditCiecie").Checked = true;
                         Pole<ImageComboBoxEdit>(s, "EditImgCieciaUslugi").EditValue = 3;
                     }));
                 Assert.Equal(3, Convert.ToInt32(widok.GetFocusedRowCellValue("TypCiecia")));
@@ -77,11 +79,11 @@ public sealed class ServiceTests
     }
 
     [Theory]
-    [InlineData(0, true, true, "Wybierz Usługę")]
-    [InlineData(-3, true, true, "Ustawienia pasuje już")]
-    [InlineData(3, false, false, "Zaznacz Ciecie lub Giecie.")]
-    [InlineData(3, false, true, "Wartość pola 'Typ Ciecia' musi")]
-    public void J6_RulesKeepTheDialogOpenWithTheirError(int usluga, bool ciecie, bool giecie, string blad)
+    [InlineData(0, true, true, 1, "Wybierz Usługę")]
+    [InlineData(-3, true, true, 1, "Ustawienia pasuje już")]
+    [InlineData(3, false, false, 0, "Zaznacz Ciecie lub Giecie.")]
+    [InlineData(3, true, false, 0, "Wartość pola 'Typ Ciecia' musi")]
+    public void J6_RulesKeepTheDialogOpenWithTheirError(int usluga, bool ciecie, bool giecie, int typ, string blad)
     {
         if (usluga < 0)
             MsSqlU.ExeCom("INSERT INTO Zzzqa_Ama_UstUslug (UuIdUslugi, UuTypCiecia) VALUES (3, -1)");
@@ -91,6 +93,7 @@ public sealed class ServiceTests
             Pole<LookUpEdit>(s, "EditUslugi").EditValue = Math.Abs(usluga);
             Pole<CheckEdit>(s, "CheckEditCiecie").Checked = ciecie;
             Pole<CheckEdit>(s, "CheckEditGiecie").Checked = giecie;
+            Pole<ImageComboBoxEdit>(s, "EditImgCieciaUslugi").EditValue = typ;
         }));
         MsSqlU.ExeCom("DELETE FROM Zzzqa_Ama_UstUslug WHERE UuTypCiecia = -1");
         Assert.Contains(bledy, b => b.StartsWith(blad));
