@@ -62,7 +62,7 @@ namespace Pelmeto
             zakonczono = false;
             okno = new OknoPostepu(tytul);
             okno.Shown += (s, e) => RunWorkerAsync();
-            okno.ShowDialog(wlasciciel);
+            using (Form o = okno) o.ShowDialog(wlasciciel);
             return Blad == null;
         }
 
@@ -81,7 +81,7 @@ namespace Pelmeto
         {
             if (zakonczono || okno != null) return;
             okno = new OknoPostepu(tytul);
-            okno.ShowDialog(wlasciciel);
+            using (Form o = okno) o.ShowDialog(wlasciciel);
         }
 
         protected override void OnProgressChanged(ProgressChangedEventArgs e)

@@ -234,7 +234,7 @@ static public MainForm MainForm;
                 {
                 if (prs.Id != CurrentProcess.Id)
                     {
-                    if (System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("/", String.Empty) == CurrentProcess.MainModule.FileName)
+                    if (System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("/", String.Empty) == prs.MainModule.FileName)
                         {
                         return prs;
                         }

@@ -20,6 +20,7 @@ internal static partial class BindingHelper
     public static void aar(LookUpEdit edit, string pierwszaPozycja, int wartosc)
     {
         DataTable dt = MsSqlU.ExeComToDataTable("SELECT tw_Id AS Id, tw_Nazwa AS Nazwa FROM tw__Towar WHERE tw_Rodzaj = 2 ORDER BY tw_Nazwa");
+        if (dt == null) return;
         DataRow dr = dt.NewRow();
         dr["Id"] = 0;
         dr["Nazwa"] = pierwszaPozycja;
@@ -53,6 +54,7 @@ internal static partial class BindingHelper
     public static void AddItemsCheckedComboBoxEdit(CheckedComboBoxEdit edit, object wartosc)
     {
         DataTable dt = MsSqlU.ExeComToDataTable("SELECT DISTINCT TwRachunek FROM " + eTabl.Zest_Iwb_Wyciagi + " WHERE TwRachunek IS NOT NULL ORDER BY TwRachunek");
+        if (dt == null) return;
         edit.Properties.Items.Clear();
         foreach (DataRow dr in dt.Rows)
             edit.Properties.Items.Add(dr[0].ToString());

@@ -83,6 +83,11 @@ public sealed partial class DataRowsGridForm : Pelmeto.Utils.FrmStandart
                         {
                             e.Cancel = true;
                         }
+                        else
+                        {
+                            // zapisany wiersz dostaje swój Id: ponowne OK po błędzie go nie powieli
+                            DR[StringTable.aan(1875784345)] = MsSqlU.ExeComToInt("SELECT @@IDENTITY");
+                        }
                     }
                     else
                     {

@@ -43,13 +43,9 @@ public sealed class FtpTransfer
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + Host + "/");
             request.Method = @"LIST";
             request.Credentials = new NetworkCredential(UserName, Password);
-            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-            Stream responseStream = response.GetResponseStream();
-            StreamReader streamReader = new StreamReader(responseStream);
-            string listing = streamReader.ReadToEnd();
-            streamReader.Close();
-            response.Close();
-            return listing;
+            using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+            using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+                return streamReader.ReadToEnd();
         }
         catch (Exception ex)
         {
@@ -99,11 +95,12 @@ public sealed class FtpTransfer
         request.Method = WebRequestMethods.Ftp.UploadFile;
 
         // Now specify the stream
-        Stream requestStream = request.GetRequestStream();
-
-
-        // Send the file to server.
-        requestStream.Write(bytes, 0, bytes.Length);
-        requestStream.Close();
+        using (Stream requestStream = request.GetRequestStream())
+        {
+            // Send the file to server.
+            requestStream.Write(bytes, 0, bytes.Length);
+        }
+        // odpowiedź serwera: błąd przesłania jako wyjątek
+        ((FtpWebResponse)request.GetResponse()).Close();
     }
 }

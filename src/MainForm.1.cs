@@ -400,7 +400,7 @@ public sealed partial class MainForm : FrmStandart
                 return;
             int skId = Convert.ToInt32(ResultsGridView.GetFocusedRowCellValue("SkId"));
             DataRow dr = MsSqlU.ExeComToDataRow("SELECT * FROM " + eTabl.Zzzqa_Anz_SzablonyKont + " WHERE SkId = " + skId);
-            SqlConnection cn = MsSqlU.Polacz((string)dr["SkRewSerwer"], (string)dr["SkRewBaza"], (bool)dr["SkRewAutent"], (string)dr["SkRewLogin"], SzyfrHaslaU.OdKoduj((string)dr["SkRewHaslo"]));
+            using (SqlConnection cn = MsSqlU.Polacz((string)dr["SkRewSerwer"], (string)dr["SkRewBaza"], (bool)dr["SkRewAutent"], (string)dr["SkRewLogin"], SzyfrHaslaU.OdKoduj((string)dr["SkRewHaslo"])))
             if (cn != null && cn.State == ConnectionState.Open)
             {
                 int rkId = MsSqlU.ExeComToInt("SELECT " + ColumnIds.TurnoverKind.RkId + " FROM " + ColumnIds.ItemColumns.RokiObrotowe +
@@ -466,6 +466,7 @@ public sealed partial class MainForm : FrmStandart
     void WebsiteLinkOpen(object sender, OpenLinkEventArgs e)
     {
         ContextMenuStrip menu = new ContextMenuStrip();
+        menu.Closed += (s, a) => BeginInvoke(new Action(menu.Dispose));
         foreach (eTabl t in new[] { eTabl.Zest_Iwb_Wyciagi, eTabl.Zest_ImportCsv, eTabl.Zzzqa_Ama_UstUslug, eTabl.Zzzqa_Ama_Dziennik, eTabl.Zzzqa_Anz_SzablonyKont, eTabl.Zzzqa_Gartaro_WydanieZewn, eTabl.Zzzqa_Gartaro_Dziennik })
         {
             eTabl widok = t;

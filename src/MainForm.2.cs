@@ -1304,8 +1304,7 @@ public sealed partial class MainForm : FrmStandart
         // 
         // helpProvider
         // 
-        this.helpProvider.HelpNamespace = "C:\\Users\\user\\Documents\\Visual Studio 2010\\Projects\\App\\ImportExport\\Export" +
-            "\\DBinsert\\Resources\\Html\\Exp.chm";
+        this.helpProvider.HelpNamespace = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Exp.chm");
         // 
         // toolTips
         // 

@@ -244,9 +244,9 @@ public sealed partial class MainForm : FrmStandart
                     int skId = (int) ResultsGridView.GetRowCellValue(e.RowHandle, ResultsGridView.Columns["SkId"]);
                     DataRow dr = MsSqlU.ExeComToDataRow(
                         @"SELECT * FROM " + eTabl.Zzzqa_Anz_SzablonyKont + @" WHERE SkId = " + skId);
-                    SqlConnection cn = MsSqlU.Polacz((string)dr["SkRewSerwer"], (string)dr["SkRewBaza"],
+                    using (SqlConnection cn = MsSqlU.Polacz((string)dr["SkRewSerwer"], (string)dr["SkRewBaza"],
                         (bool)dr["SkRewAutent"], (string)dr["SkRewLogin"],
-                        SzyfrHaslaU.OdKoduj((string)dr["SkRewHaslo"]));
+                        SzyfrHaslaU.OdKoduj((string)dr["SkRewHaslo"])))
 
                     if (cn.State == ConnectionState.Open)
                     {

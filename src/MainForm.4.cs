@@ -78,6 +78,11 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
                     }
                 }
+                else if (rodzajReport == OrderKind.Zlecenie)
+                {
+                    RaportStart = new OrderReport(Convert.ToInt32(zmObj["zpi_ZpiId"]));
+                    Pelmeto.Utils.Report0.Drukowanie(RaportStart, Sposob, Nazwa, RaportStart.DisplayName, false, this);
+                }
                 else if (rodzajReport == OrderKind.ZlecenieNaklejka)
                 {
 
@@ -221,7 +226,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
             string OutputPath = saveFileDialog1.FileName;
             string OutputPathApp = Application.ExecutablePath;
-            string ArgsConfig = @" " + eArgKeys.ConfigFile + @" " + SaverConfigU.FileName + @" ";
+            string ArgsConfig = @" " + eArgKeys.ConfigFile + @" """ + SaverConfigU.FileName + @""" ";
             ShortcutManager.CreateShortcut(OutputPath, OutputPathApp, ArgsConfig);
         }
     }

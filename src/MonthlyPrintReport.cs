@@ -55,7 +55,19 @@ public sealed class MonthlyPrintReport : XtraReport
         var strona = new PageHeaderBand { Name = "PageHeader" };
         strona.Controls.Add(tabela);
         Bands.Add(strona);
-        Bands.Add(new DetailBand { Name = "Detail" });
+        // pozycje: komórki związane z kolumnami zestawienia
+        var pozycje = new XRTableRow { Name = "rowPozycje" };
+        foreach (DataColumn c in zest.Columns)
+        {
+            var komorka = new XRTableCell { Name = "cellPozycja" + c.Ordinal };
+            komorka.DataBindings.Add("Text", null, zest.TableName + "." + c.ColumnName);
+            pozycje.Cells.Add(komorka);
+        }
+        var tabelaPozycji = new XRTable { Name = "tblPozycje" };
+        tabelaPozycji.Rows.Add(pozycje);
+        var detail = new DetailBand { Name = "Detail" };
+        detail.Controls.Add(tabelaPozycji);
+        Bands.Add(detail);
     }
     #endregion
 

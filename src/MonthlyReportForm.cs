@@ -408,9 +408,9 @@ public sealed class MonthlyReportForm : FrmStandart
 		{
 			if (e.RowHandle >= 0)
 			{
-				if (dtDaneRachunku.Rows.Count >= e.RowHandle &&  e.Column.AbsoluteIndex>2 && e.Column.AbsoluteIndex< 15  )
+				if (dtDaneRachunku.Rows.Count > viewRplaty.GetDataSourceRowIndex(e.RowHandle) &&  e.Column.AbsoluteIndex>2 && e.Column.AbsoluteIndex< 15  )
 				{
-					if (!Convert.ToBoolean(dtDaneRachunku.Rows[e.RowHandle][e.Column.AbsoluteIndex]))
+					if (!Convert.ToBoolean(dtDaneRachunku.Rows[viewRplaty.GetDataSourceRowIndex(e.RowHandle)][e.Column.AbsoluteIndex]))
 					{
 	                    e.Appearance.ForeColor =System.Drawing.Color.Red;
 					}
@@ -428,9 +428,9 @@ public sealed class MonthlyReportForm : FrmStandart
 		{
 			if (e.RowHandle >= 0)
 			{
-				if (dtDaneKredytu.Rows.Count >= e.RowHandle && e.Column.AbsoluteIndex > 2 && e.Column.AbsoluteIndex < 15 )
+				if (dtDaneKredytu.Rows.Count > viewKredyty.GetDataSourceRowIndex(e.RowHandle) && e.Column.AbsoluteIndex > 2 && e.Column.AbsoluteIndex < 15 )
 				{
-					if (!Convert.ToBoolean(dtDaneKredytu.Rows[e.RowHandle][e.Column.AbsoluteIndex]))
+					if (!Convert.ToBoolean(dtDaneKredytu.Rows[viewKredyty.GetDataSourceRowIndex(e.RowHandle)][e.Column.AbsoluteIndex]))
 					{
 	                    e.Appearance.ForeColor =System.Drawing.Color.Red;
 					}
@@ -811,7 +811,7 @@ public sealed class MonthlyReportForm : FrmStandart
 	{
 		try
 		{				
-			FrmSposobDruku fsd=new FrmSposobDruku(StringTable.Get(1875778792), string.Empty, StringTable.Get(1875778480), true, true, 1, true, eTabl.Zzzqa_Iwb_Ustawienia.ToString());
+			using (FrmSposobDruku fsd=new FrmSposobDruku(StringTable.Get(1875778792), string.Empty, StringTable.Get(1875778480), true, true, 1, true, eTabl.Zzzqa_Iwb_Ustawienia.ToString()))
 			if (fsd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				for (Int32 nrkopii = 1; nrkopii <= fsd.IloscKopii; nrkopii++)

@@ -208,7 +208,7 @@ internal sealed class PaymentImporter
         Action _a = null;
         foreach (DataRow _dr in _tabl)
         {
-            string _lb = $@"Płatność {(++_liczbaWszystkich) / 2 + 1} z {_liczbaPkt} na koncie {_dr[6]}";
+            string _lb = $@"Płatność {(++_liczbaWszystkich) / 2 + 1} z {_liczbaPkt} na koncie {_dr[1]}";
 
             // informacje o rozliczeniu
             FinDokument _przelew = null;
@@ -264,20 +264,26 @@ internal sealed class PaymentImporter
                     foreach (Match mt in _idsDokumentow)
                     {
                         FinDokument _doc = BazaERP.Podmiot().FinManager.WczytajDokument(int.Parse(mt.Value));
-                        if ((_przelew.WartoscBiezaca > 0) && (_doc.WartoscBiezaca > 0))
+                        try
                         {
-                            decimal _wielkoscRozl = 0;
-                            if (_przelew.WartoscBiezaca >= _doc.WartoscBiezaca)
+                            if ((_przelew.WartoscBiezaca > 0) && (_doc.WartoscBiezaca > 0))
                             {
-                                _wielkoscRozl = _doc.WartoscBiezaca;
+                                decimal _wielkoscRozl = 0;
+                                if (_przelew.WartoscBiezaca >= _doc.WartoscBiezaca)
+                                {
+                                    _wielkoscRozl = _doc.WartoscBiezaca;
+                                }
+                                else
+                                {
+                                    _wielkoscRozl = _przelew.WartoscBiezaca;
+                                }
+                                _przelew.Rozliczenia.Rozlicz(_doc, _wielkoscRozl);
                             }
-                            else
-                            {
-                                _wielkoscRozl = _przelew.WartoscBiezaca;
-                            }
-                            _przelew.Rozliczenia.Rozlicz(_doc, _wielkoscRozl);
                         }
-                        _doc.Zamknij();
+                        finally
+                        {
+                            _doc.Zamknij();
+                        }
                     }
                 }
                 _przelew.Tytulem = _przelew.GenerujTytul();

@@ -309,9 +309,8 @@ public sealed class PlanTemplateForm : FrmStandart
 
     private bool FormZamykanieOk()
     {
-        bool r = true;
-        ZaznaczWiersze(gridPodstawowyZrodlo, CutHelper.PlanyKont.PlanRzeczowo);
-        ZaznaczWiersze(gridPodstawowyDocelowe, CutHelper.PlanyKont.PlanFinansowo);
+        bool r = ZaznaczWiersze(gridPodstawowyZrodlo, CutHelper.PlanyKont.PlanRzeczowo);
+        r = ZaznaczWiersze(gridPodstawowyDocelowe, CutHelper.PlanyKont.PlanFinansowo) && r;
 
         return r;
     }
@@ -319,10 +318,11 @@ public sealed class PlanTemplateForm : FrmStandart
     //
     // Zapis pozycji szablonu dla danego typu planu kont
     // 
-    private void ZaznaczWiersze(GridPodstawowy gridName, CutHelper.PlanyKont typ)
+    private bool ZaznaczWiersze(GridPodstawowy gridName, CutHelper.PlanyKont typ)
     {
         try
         {
+            bool zapisano = true;
             String pozycjeText = @"''";
 
             foreach (DataRow rw in (gridName.DataSource as System.Data.DataTable).Rows)
@@ -331,21 +331,25 @@ public sealed class PlanTemplateForm : FrmStandart
                                  " WHERE " + ColumnNames.tNagU.SkiTypPlanuKont + @" = " + (int) typ +
                                  " AND " + ColumnNames.tNagU.SkiIdSzablonu + @" = " + zId +
                                  " AND " + ColumnNames.tNagU.SkiIdPlanuKont + @" = " + rw["id"];
-                if (MsSqlU.ExeComToInt(exeSql) == 0)
+                int ile = MsSqlU.ExeComToInt(exeSql);
+                if (ile == 0)
                 {
                     exeSql = @"INSERT INTO " + eTabl.Zzzqa_Anz_SzablonyKontItem + @" (" + ColumnNames.tNagU.SkiIdSzablonu + @"," + ColumnNames.tNagU.SkiTypPlanuKont + @"," + ColumnNames.tNagU.SkiIdPlanuKont + @") VALUES (" + zId + @"," + (int) typ + @"," + rw["id"] + ")";
                     if (MsSqlU.ExeCom(exeSql)) pozycjeText = pozycjeText + @"," + rw["id"];
+                    else zapisano = false;
                 }
                 else pozycjeText = pozycjeText + @"," + rw["id"];
+                if (ile < 0) zapisano = false;
             }
             String exeSql2 = @"DELETE FROM " + eTabl.Zzzqa_Anz_SzablonyKontItem + " WHERE " + ColumnNames.tNagU.SkiIdSzablonu + @" = " +
                                  zId + " AND " + ColumnNames.tNagU.SkiTypPlanuKont + @" = " +
                                  (int) typ + " AND " + ColumnNames.tNagU.SkiIdPlanuKont +  " NOT IN (" + pozycjeText + @")";
-            MsSqlU.ExeCom(exeSql2);
+            return MsSqlU.ExeCom(exeSql2) && zapisano;
         }
         catch (Exception e)
         {
             MsgU.ErrorStandart(e.Message);
+            return false;
         }
     }
 

@@ -27,3 +27,15 @@ public sealed class ItemReport : XtraReport
         DisplayName = "Naklejka_" + idPozycji + "_" + wariant;
     }
 }
+
+/// <summary>
+/// Zlecenie produkcyjne: jego pozycje
+/// </summary>
+public sealed class OrderReport : XtraReport
+{
+    public OrderReport(int idZlecenia)
+    {
+        DataSource = MsSqlU.ExeComToDataTable("SELECT * FROM " + eTabl.Zzzqa_Gartaro_ZlecProdItem + " WHERE " + ColumnNames.ItemColumns.ZpiIdZlecProd + " = " + idZlecenia);
+        DisplayName = "Zlecenie_" + idZlecenia;
+    }
+}

@@ -14,7 +14,7 @@ public sealed class SqlOperationLog : MsSqlU
         {
             if (Opera == eOperacje.Dodaj || Opera == eOperacje.Powiel)
             {
-                sCon = "Select Max(" + CutHelper.abr(Tabl) + "Id) from " + Tabl;
+                sCon = "Select @@IDENTITY";
                 vIdPodmiot = ExeComToString(sCon);
             }
 

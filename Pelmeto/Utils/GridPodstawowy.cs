@@ -25,7 +25,7 @@ namespace Pelmeto.Utils
             v.CustomDrawRowIndicator += mainView_CustomDrawRowIndicator;
 
             menuWidoku = new ContextMenuStrip();
-            menuWidoku.Items.Add(@"Szukaj", null, (s, e) => { if (szukaj) Widok.HideFindPanel(); else Widok.ShowFindPanel(); szukaj = !szukaj; });
+            menuWidoku.Items.Add(@"Szukaj", null, (s, e) => { szukaj = Widok.IsFindPanelVisible; if (szukaj) Widok.HideFindPanel(); else Widok.ShowFindPanel(); szukaj = !szukaj; });
             menuWidoku.Items.Add(@"Wyczyść filtr", null, (s, e) => Widok.ClearColumnsFilter());
             menuWidoku.Items.Add(@"Wyczyść sortowanie", null, (s, e) => Widok.ClearSorting());
             menuWidoku.Items.Add(@"Dopasuj szerokość kolumn", null, (s, e) => Widok.BestFitColumns());

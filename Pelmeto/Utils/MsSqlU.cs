@@ -153,19 +153,25 @@ namespace Pelmeto.Utils
             ConnectStateChange?.Invoke(sender, e);
         }
 
+        private static readonly object blokadaOtwarcia = new object();
+
         private static SqlConnection Otwarte(SqlConnection cn)
         {
-            if (cn == null)
+            // jeden wątek naraz łączy i otwiera: drugi nie zamyka ani nie podmienia otwieranego połączenia
+            lock (blokadaOtwarcia)
             {
-                if (connection == null && !Polacz(false)) throw new Exception(@"Brak połączenia z bazą danych: " + OstatniBlad);
-                cn = connection;
+                if (cn == null)
+                {
+                    if (connection == null && !Polacz(false)) throw new Exception(@"Brak połączenia z bazą danych: " + OstatniBlad);
+                    cn = connection;
+                }
+                if (cn.State != ConnectionState.Open)
+                {
+                    if (cn.State != ConnectionState.Closed) cn.Close();
+                    cn.Open();
+                }
+                return cn;
             }
-            if (cn.State != ConnectionState.Open)
-            {
-                if (cn.State != ConnectionState.Closed) cn.Close();
-                cn.Open();
-            }
-            return cn;
         }
         #endregion
 

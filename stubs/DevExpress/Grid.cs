@@ -925,6 +925,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ApplyFindFilter(string text) { find = text ?? ""; ApplyFilter(); }
         public void ShowFindPanel() { findShown = true; UpdateFindPanel(); GridControl?.FindBox.Focus(); }
         public void HideFindPanel() { findShown = false; UpdateFindPanel(); }
+        public bool IsFindPanelVisible => findShown;
         void UpdateFindPanel()
         {
             if (GridControl == null || GridControl.MainView != this) return;

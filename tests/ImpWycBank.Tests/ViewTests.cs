@@ -77,20 +77,32 @@ public sealed class ViewTests
         string z = Z();
         W(1, z);
         W(3, null);
+        // the name "x" is taken (a unique index): the dialog stays open, and OK again does not insert the new row twice
+        W(2, "x");
+        MsSqlU.ExeCom("CREATE UNIQUE INDEX Odmowa ON Zest_Iwb_Wyciagi (TwNazwa) WHERE TwNazwa = 'x'");
         Okno(baza, eTabl.Zest_Iwb_Wyciagi, (f, gv) =>
         {
             gv.ClearSelection();
             gv.SelectRow(0);
             gv.SelectRow(2);
-            Gdy<DataRowsGridForm>(d =>
+            using (var t = new Timer { Interval = 300, Enabled = true })
+            using (var d = new Dialogi())
             {
-                var g = Pole<GridView>(d, "GVPodstawowy");
-                for (int h = 0; h < 2; h++) g.SetRowCellValue(h, "TwNazwa", z + g.GetRowCellValue(h, "WykonawcaUslugi"));
-                d.DialogResult = DialogResult.OK;
-            });
-            Wywolaj(f, "EditStatementClick", null, null);
+                t.Tick += delegate
+                {
+                    var o = Application.OpenForms.OfType<DataRowsGridForm>().FirstOrDefault();
+                    if (o == null || o.DialogResult != DialogResult.None) return;
+                    var g = Pole<GridView>(o, "GVPodstawowy");
+                    for (int h = 0; h < 2; h++) g.SetRowCellValue(h, "TwNazwa", d.Teksty.Count == 0 && h == 0 ? "x" : z + g.GetRowCellValue(h, "WykonawcaUslugi"));
+                    Pole<DevExpress.XtraEditors.SimpleButton>(o, "btnOk").PerformClick();
+                };
+                Wywolaj(f, "EditStatementClick", null, null);
+                Assert.Single(d.Teksty);
+            }
             Assert.True(Ma(gv, "TwNazwa", z + 1) && Ma(gv, "TwNazwa", z + 3) && gv.RowCount == 3);
         });
+        MsSqlU.ExeCom("DROP INDEX Odmowa");
+        Assert.Equal(1, MsSqlU.ExeComToInt("SELECT COUNT(*) FROM Zest_Iwb_Wyciagi WHERE TwIdTowaru = 3"));
     }
 
     [Fact]
