@@ -57,6 +57,7 @@ public sealed class PrintTests
     public void J10_PrintBatchWritesEachSelectedWz()
     {
         int[] wz = { Wz(), Wz() };
+        Id("Zzzqa_Gartaro_ZlecProdItem", "zpi_IdZlecProd, zpi_Nazwa", wz[0] + ", 'poz" + z + "'");
         Wydania(SposobDruku.Txt, (f, gv) =>
         {
             gv.ClearSelection();
@@ -67,10 +68,16 @@ public sealed class PrintTests
             p.SetValue(null, f);
             Menu(f, "Wyciąg", "Wydruk paczki");
             for (int i = 0; i < 50 && Directory.GetFiles(kat).Length < 2; i++) Czekaj(100);
+            // an order's batch prints the order with its items
+            var w = new WorkerPasek(f, "Wydruk paczki", MsSqlU.ExeComToDataTable("SELECT * FROM Zzzqa_Gartaro_WydanieZewn WHERE zpi_ZpiId = " + wz[0]).Select(), kat, SposobDruku.Txt, OrderKind.Zlecenie, string.Empty, false, 1);
+            w.DoWork += (s, e) => Wywolaj(f, "BwlProgramyPracy_DoWork", s, e);
+            w.RunWorkerAsync();
+            for (int i = 0; i < 50 && Directory.GetFiles(kat).Length < 3; i++) Czekaj(100);
             p.SetValue(null, stary);
         });
-        Assert.Equal(2, Directory.GetFiles(kat).Length);
+        Assert.Equal(3, Directory.GetFiles(kat).Length);
         foreach (int id in wz) Assert.Contains("WZ " + id + "  " + z, File.ReadAllText(Path.Combine(kat, "WZ_" + id + "_1.txt")));
+        Assert.Contains("poz" + z, File.ReadAllText(Path.Combine(kat, "Zlecenie_" + wz[0] + ".txt")));
     }
 
     [Fact]

@@ -71,6 +71,9 @@ public sealed class RewTests
         Func<GridPodstawowy, string[]> konta = x => ((DataTable)x.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["Symbol"]).ToArray();
         Func<string[]> items = () => MsSqlU.ExeComToDataTable("SELECT SkiTypPlanuKont, SkiIdPlanuKont FROM Zzzqa_Anz_SzablonyKontItem WHERE SkiIdSzablonu = " + skId + " ORDER BY SkiTypPlanuKont, SkiIdPlanuKont")
             .Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]).ToArray();
+        // the server takes one item of this template only: the error keeps the dialog open, OK again saves the rest
+        MsSqlU.ExeCom("CREATE UNIQUE INDEX OdmowaPozycji ON Zzzqa_Anz_SzablonyKontItem (SkiIdSzablonu) WHERE SkiIdSzablonu = " + skId);
+        bool otwarty = false;
         WidokSzablonow(skId, (f, v, h) =>
         {
             Gdy<PlanTemplateForm>(p =>
@@ -84,9 +87,19 @@ public sealed class RewTests
                 Pole<HyperLinkEdit>(p, "hyperLinkEditDelete1").ShowBrowser();
                 docelowe = konta(g);
                 Pole<SimpleButton>(p, "btnOk").PerformClick();
+                var t = new Timer { Interval = 300, Enabled = true };
+                t.Tick += delegate
+                {
+                    if (p.DialogResult != DialogResult.None) return;
+                    t.Dispose();
+                    otwarty = p.Visible;
+                    MsSqlU.ExeCom("DROP INDEX OdmowaPozycji");
+                    Pole<SimpleButton>(p, "btnOk").PerformClick();
+                };
             });
-            Klik(f, v, h);
+            using (new Dialogi()) Klik(f, v, h);
         });
+        Assert.True(otwarty);
         Assert.Equal(new[] { "700", "750" }, zrodlo);
         Assert.Equal(new[] { "401", "404" }, docelowe);
         Assert.Equal(new[] { "1:8", "1:11", "2:5", "2:7" }, items());

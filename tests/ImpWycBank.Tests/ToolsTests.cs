@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Pelmeto.Utils;
 using Xunit;
@@ -21,9 +23,12 @@ public sealed class ToolsTests
     public void J12_ShortcutStartsTheProgramWithItsConfig(string obsluga)
     {
         string lnk = Path.Combine(baza.Katalog, obsluga + ".lnk");
+        // a config file in a folder with a space in its name
+        string config = Path.Combine(Directory.CreateDirectory(Path.Combine(baza.Katalog, "z spacja")).FullName, "ImpWycBank.config");
+        File.Copy(baza.ConfigFile, config, true);
         Watek(() =>
         {
-            using (var f = new MainForm(new[] { "ConfigFile", baza.ConfigFile }))
+            using (var f = new MainForm(new[] { "ConfigFile", config }))
             using (new Dialogi(DialogResult.OK, lnk))
                 Wywolaj(f, obsluga, null, null);
         });
@@ -32,8 +37,10 @@ public sealed class ToolsTests
         for (int p = 0x4C + BitConverter.ToInt32(b, 0x4C), n; (n = BitConverter.ToUInt16(b, p)) > 0; p += 2 + 2 * n)
             teksty.Add(Encoding.Unicode.GetString(b, p + 2, 2 * n));
         Assert.Equal(Application.ExecutablePath, Path.GetFullPath(Path.Combine(baza.Katalog, teksty[1])));
-        SaverConfigU.ReadStartArgs(teksty[3].Split(' '));
-        Assert.Equal(baza.ConfigFile, SaverConfigU.FileName);
+        // the arguments as the system splits them: quotes keep a path with spaces whole
+        SaverConfigU.ReadStartArgs(Regex.Matches(teksty[3], "\"[^\"]*\"|\\S+").Cast<Match>().Select(m => m.Value.Trim('"')).ToArray());
+        Assert.Equal(config, SaverConfigU.FileName);
+        SaverConfigU.ReadStartArgs(new[] { "ConfigFile", baza.ConfigFile });
     }
 
     [Fact]
