@@ -126,7 +126,7 @@ public sealed class PaymentTests
         MsSqlU.ExeCom("UPDATE Braretec_Iwb_Ustawienia SET UsLogiNieOtwPliku = 1, UsLogiTylkoBledy = 1");
         try
         {
-            string k = "20240306|83 1090 1014 0000 0000 0000 0102|120|";
+            string konto = "83 1090 1014 0000 0000 0000 0102", k = "20240306|" + konto + "|120|";
             NaFormie(Plik(k + "0|1|Zero|Zero|1", k + "100|1|Brak|Brak|2", k + "300|1|Nowak|Dobra|3"), (f, v, d) =>
             {
                 var dt = (DataTable)v.GridControl.DataSource;
@@ -134,8 +134,8 @@ public sealed class PaymentTests
                 var w = new WorkerPasek(f, "Import płatności", (object)dt.Rows.Cast<DataRow>().ToArray());
                 w.DoWork += (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), typeof(MainForm).Assembly.GetType("PaymentImporter").GetMethod("ProcessPaymentsWork"));
                 string raport = Raport(() => Assert.True(w.Uruchom()));
-                Assert.Contains("Płatność 1 z 3 na koncie Zero" + Environment.NewLine + LogiU.cLista + "Kwota nie może być zero!", raport);
-                Assert.Contains("Płatność 2 z 3 na koncie Brak" + Environment.NewLine + LogiU.cLista + "Dodawanie tylko z obiektem rozliczającym!", raport);
+                Assert.Contains("Płatność 1 z 3 na koncie " + konto + Environment.NewLine + LogiU.cLista + "Kwota nie może być zero!", raport);
+                Assert.Contains("Płatność 2 z 3 na koncie " + konto + Environment.NewLine + LogiU.cLista + "Dodawanie tylko z obiektem rozliczającym!", raport);
                 Assert.DoesNotContain("Płatność 3", raport);
                 Assert.Contains("Zaimportowano płatności: 1 z 3", raport);
                 Assert.Contains("Błędne wystąpienia: 2 z 3", raport);
