@@ -2,7 +2,7 @@ using System;
 
 
 /// <summary>
-///   Klasa zasobu fortemowanego wymagająca sprawdzania typów itp.
+///   Klasa zasobu silnie typizowanego wymagająca sprawdzania typów itp.
 /// </summary>
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -20,7 +20,7 @@ internal sealed class ImageResources {
     /// </summary>
     internal static global::System.Resources.ResourceManager ResourceManagerInstance() {
         if (object.ReferenceEquals(resourceMan, null)) {
-            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SydaRix.Properties.Resources", typeof(ImageResources).Assembly);
+            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ImpWycBank.Properties.Resources", typeof(ImageResources).Assembly);
             resourceMan = temp;
         }
         return resourceMan;
@@ -35,7 +35,7 @@ internal sealed class ImageResources {
     
     /// <summary>
     ///   Zastępuje właściwość CurrentUICulture bieżącego wątku dla wszystkich
-    ///   przypadków przeszukiwań zasobów, używając tej klasy zasobu fortemowanego.
+    ///   przypadków przeszukiwań zasobów, używając tej klasy zasobu silnie typizowanego.
     /// </summary>
     internal static void SetCulture(global::System.Globalization.CultureInfo value) {
         resourceCulture = value;
