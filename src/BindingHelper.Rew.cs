@@ -72,13 +72,13 @@ internal static partial class BindingHelper
     /// Wypełnia siatkę zestawienia miesięcznego kontami szablonu: ID (ukryta), Symbol, nmPl;
     /// kolumny miesięcy dokłada zestawienie od czwartej kolumny
     /// </summary>
-    /// <param name="idBanku">identyfikator szablonu</param>
+    /// <param name="idSzablonu">identyfikator szablonu</param>
     /// <param name="rodzaj">Rachunek - konta typu 1, Kredyt - konta typu 2</param>
-    public static void FillGrid(GridPodstawowy grid, int idBanku, CutHelper.GridKind rodzaj, SqlConnection cn)
+    public static void FillGrid(GridPodstawowy grid, int idSzablonu, CutHelper.GridKind rodzaj, SqlConnection cn)
     {
         try
         {
-            string warunek = WarunekPlanu(idBanku, (int)rodzaj);
+            string warunek = WarunekPlanu(idSzablonu, (int)rodzaj);
             DataTable dt = warunek == null ? null :
                 MsSqlU.ExeComToDataTable("SELECT id AS " + ColumnIds.Get(ColumnIds.KeyColumns.ID) + ", Symbol, " + ColumnIds.Get(ColumnIds.eTablOther.nmPl) +
                                          " FROM " + PlanKontRew + " WHERE " + warunek + " ORDER BY Symbol", cn);

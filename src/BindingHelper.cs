@@ -17,7 +17,7 @@ internal static partial class BindingHelper
     /// <summary>
     /// Lista usług (towarów rodzaju usługa z systemu ERP) z pozycją "nic nie wybrano"
     /// </summary>
-    public static void aar(LookUpEdit edit, string pierwszaPozycja, int wartosc)
+    public static void AddServicesLookUpEdit(LookUpEdit edit, string pierwszaPozycja, int wartosc)
     {
         DataTable dt = MsSqlU.ExeComToDataTable("SELECT tw_Id AS Id, tw_Nazwa AS Nazwa FROM tw__Towar WHERE tw_Rodzaj = 2 ORDER BY tw_Nazwa");
         if (dt == null) return;

@@ -34,7 +34,7 @@ public static class ColumnNames
     /// <summary>
     /// Nazwa kolumny w widoku
     /// </summary>
-    public static string aad(ProductColumns kolumna)
+    public static string GetName(ProductColumns kolumna)
     {
         return kolumna.ToString();
     }

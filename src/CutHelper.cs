@@ -19,12 +19,12 @@ public static class CutHelper
 
     public enum SettlementMode { miesieczne = 1, kwartalne = 2, obroto = 3 }
 
-    public static string aNazwaRodzajUslugi(ServiceKind rodzaj)
+    public static string NazwaRodzajuUslugi(ServiceKind rodzaj)
     {
         return rodzaj == ServiceKind.Ciecie ? "Cięcie" : "Gięcie";
     }
 
-    public static string aNazwaRodzajUslugi(eOperacje operacja)
+    public static string NazwaOperacji(eOperacje operacja)
     {
         return operacja.ToString();
     }
@@ -32,7 +32,7 @@ public static class CutHelper
     /// <summary>
     /// Nazwa typu cięcia
     /// </summary>
-    public static string abr(TypCiecia typ)
+    public static string NazwaTypuCiecia(TypCiecia typ)
     {
         switch (typ)
         {
@@ -50,7 +50,7 @@ public static class CutHelper
     /// <summary>
     /// Przedrostek kolumn tabeli
     /// </summary>
-    public static string abr(eTabl tabl)
+    public static string PrzedrostekKolumn(eTabl tabl)
     {
         switch (tabl)
         {
@@ -76,7 +76,7 @@ public static class CutHelper
     /// <summary>
     /// Opis tabeli
     /// </summary>
-    public static string abs(eTabl tabl)
+    public static string OpisTabeli(eTabl tabl)
     {
         switch (tabl)
         {

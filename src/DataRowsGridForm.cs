@@ -31,10 +31,10 @@ public sealed partial class DataRowsGridForm : Pelmeto.Utils.FrmStandart
     public DataRowsGridForm(DataRow[] drUsluga) : this()
     {   
         gridStPodstUslug.DataSource = drUsluga.CopyToDataTable<DataRow>();
-        GVPodstawowy.Columns[StringTable.aan(1875787128)].Visible = false;
-        GVPodstawowy.Columns[StringTable.aan(1875787128)].OptionsColumn.ShowInCustomizationForm = false;
-        GVPodstawowy.Columns[StringTable.aan(1875784345)].Visible = false;
-        GVPodstawowy.Columns[StringTable.aan(1875784345)].OptionsColumn.ShowInCustomizationForm = false;
+        GVPodstawowy.Columns[StringTable.Get(1875787128)].Visible = false;
+        GVPodstawowy.Columns[StringTable.Get(1875787128)].OptionsColumn.ShowInCustomizationForm = false;
+        GVPodstawowy.Columns[StringTable.Get(1875784345)].Visible = false;
+        GVPodstawowy.Columns[StringTable.Get(1875784345)].OptionsColumn.ShowInCustomizationForm = false;
         GVPodstawowy.Columns[ ColumnIds.IdColumn.WykonawcaUslugi.ToString ()].Visible = false;
         GVPodstawowy.Columns[ColumnIds.IdColumn.WykonawcaUslugi.ToString()].OptionsColumn.ShowInCustomizationForm = false;
 
@@ -43,7 +43,7 @@ public sealed partial class DataRowsGridForm : Pelmeto.Utils.FrmStandart
         {
             GCCL.OptionsColumn.AllowEdit = false;
         }
-        GVPodstawowy.Columns[ColumnNames.aad(ColumnNames.ProductColumns.TwNazwa)].OptionsColumn.AllowEdit = true;
+        GVPodstawowy.Columns[ColumnNames.GetName(ColumnNames.ProductColumns.TwNazwa)].OptionsColumn.AllowEdit = true;
     }
 
     #endregion
@@ -70,12 +70,12 @@ public sealed partial class DataRowsGridForm : Pelmeto.Utils.FrmStandart
             {
                 foreach (System.Data.DataRow DR in (gridStPodstUslug.DataSource as DataTable).Rows)
                 {
-                    if (((Int32)DR[StringTable.aan(1875784345)]) == 0)
+                    if (((Int32)DR[StringTable.Get(1875784345)]) == 0)
                     {
                         string sSQL =
                             "INSERT INTO " + eTabl.Zest_Iwb_Wyciagi +
-                                StringTable.aan(1875787160) + ColumnNames.ProductColumns.TwIdTowaru + "," + ColumnNames.ProductColumns.TwNazwa +
-                                StringTable.aan(1875784396) + DR[ColumnIds.IdColumn.WykonawcaUslugi.ToString()] + "," + ValueConverter.s(DR[ColumnNames.aad(ColumnNames.ProductColumns.TwNazwa)]) +
+                                StringTable.Get(1875787160) + ColumnNames.ProductColumns.TwIdTowaru + "," + ColumnNames.ProductColumns.TwNazwa +
+                                StringTable.Get(1875784396) + DR[ColumnIds.IdColumn.WykonawcaUslugi.ToString()] + "," + ValueConverter.s(DR[ColumnNames.GetName(ColumnNames.ProductColumns.TwNazwa)]) +
                             ")";
                         bool bRes = MsSqlU.ExeCom(sSQL);
 
@@ -86,15 +86,15 @@ public sealed partial class DataRowsGridForm : Pelmeto.Utils.FrmStandart
                         else
                         {
                             // zapisany wiersz dostaje swój Id: ponowne OK po błędzie go nie powieli
-                            DR[StringTable.aan(1875784345)] = MsSqlU.ExeComToInt("SELECT @@IDENTITY");
+                            DR[StringTable.Get(1875784345)] = MsSqlU.ExeComToInt("SELECT @@IDENTITY");
                         }
                     }
                     else
                     {
                         string sSQL =
-                            StringTable.aan(1875787376) + eTabl.Zest_Iwb_Wyciagi +
-                            " SET " + ColumnNames.ProductColumns.TwNazwa + "=" + ValueConverter.s(DR[ColumnNames.aad(ColumnNames.ProductColumns.TwNazwa)]) +
-                            " WHERE " + ColumnNames.ProductColumns.TwId + "=" + DR[StringTable.aan(1875784345)];
+                            StringTable.Get(1875787376) + eTabl.Zest_Iwb_Wyciagi +
+                            " SET " + ColumnNames.ProductColumns.TwNazwa + "=" + ValueConverter.s(DR[ColumnNames.GetName(ColumnNames.ProductColumns.TwNazwa)]) +
+                            " WHERE " + ColumnNames.ProductColumns.TwId + "=" + DR[StringTable.Get(1875784345)];
                         bool bRes = MsSqlU.ExeCom(sSQL);
 
                         if (!bRes)

@@ -53,7 +53,7 @@ public sealed partial class MainForm : FrmStandart
     /// <summary>
     /// Aktualnie otwarty widok
     /// </summary>
-    eTabl aby()
+    eTabl aktualnaZakladka()
     {
         return CurrentTable;
     }
@@ -70,7 +70,7 @@ public sealed partial class MainForm : FrmStandart
             CurrentTable = tabl;
             DataRow dr = MsSqlU.ExeComToDataRow("SELECT * FROM " + eTabl.Zzzqa_Iwb_Pamietanie + " WHERE PaIdView = " + (int)tabl);
             ApplyTableLayout(dr);
-            PobierzZazncznoNaFormatkachStart(true, false);
+            WczytajWiersze(true, false);
             BindingHelper.LoadGridLayout(dr["PaUklad"], ResultsGridView);
             RecalculateDayCount(this, EventArgs.Empty);
         }
@@ -130,7 +130,7 @@ public sealed partial class MainForm : FrmStandart
     /// </summary>
     /// <param name="wczytaj">Wczytać dane z bazy</param>
     /// <param name="zachowajPozycje">Zachować zaznaczony wiersz</param>
-    void PobierzZazncznoNaFormatkachStart(bool wczytaj, bool zachowajPozycje)
+    void WczytajWiersze(bool wczytaj, bool zachowajPozycje)
     {
         if (!wczytaj || MsSqlU.ConnectState != ConnectionState.Open)
             return;
@@ -156,15 +156,15 @@ public sealed partial class MainForm : FrmStandart
         otworzNowego(eTabl.Zest_Iwb_Wyciagi);
     }
 
-    void StartujOptymalizacjeNormalna()
+    void StartujDziennik()
     {
         otworzNowego(eTabl.Zzzqa_Ama_Dziennik);
     }
 
-    void HandleActivated(object sender, EventArgs e)
+    void FilterChanged(object sender, EventArgs e)
     {
         if (isLoaded)
-            PobierzZazncznoNaFormatkachStart(true, true);
+            WczytajWiersze(true, true);
     }
 
     DataRow[] ZaznaczoneWiersze()
@@ -195,7 +195,7 @@ public sealed partial class MainForm : FrmStandart
                 dt.Columns.Add("Id", typeof(int));
                 dt.Columns.Add("Nazwa", typeof(string));
                 foreach (CutHelper.TypCiecia tc in Enum.GetValues(typeof(CutHelper.TypCiecia)))
-                    dt.Rows.Add((int)tc, CutHelper.abr(tc));
+                    dt.Rows.Add((int)tc, CutHelper.NazwaTypuCiecia(tc));
                 typyCiecia = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
                 typyCiecia.DataSource = dt;
                 typyCiecia.ValueMember = "Id";
@@ -205,7 +205,7 @@ public sealed partial class MainForm : FrmStandart
         }
     }
 
-    void Xle_NzeKonta_Edit(object sender, OpenLinkEventArgs e)
+    void EditSelectedRows(object sender, OpenLinkEventArgs e)
     {
         DataRow[] wiersze = ZaznaczoneWiersze();
         if (trybImportu || wiersze.Length == 0)
@@ -213,7 +213,7 @@ public sealed partial class MainForm : FrmStandart
         using (DataRowsGridForm f = new DataRowsGridForm(wiersze))
         {
             if (f.ShowDialog(this) == DialogResult.OK)
-                PobierzZazncznoNaFormatkachStart(true, true);
+                WczytajWiersze(true, true);
         }
     }
     #endregion
@@ -272,7 +272,7 @@ public sealed partial class MainForm : FrmStandart
         {
             if (CurrentTable == eTabl.Zest_Iwb_Wyciagi)
             {
-                Xle_NzeKonta_Edit(sender, new OpenLinkEventArgs(string.Empty));
+                EditSelectedRows(sender, new OpenLinkEventArgs(string.Empty));
             }
             else if (CurrentTable == eTabl.Zzzqa_Ama_UstUslug)
             {
@@ -283,7 +283,7 @@ public sealed partial class MainForm : FrmStandart
                 using (ServiceCutForm f = odp == DialogResult.Yes ? new ServiceCutForm(FormMode.Dodaj, 0) : new ServiceCutForm(FormMode.Edytuj, Convert.ToInt32(id)))
                 {
                     if (f.ShowDialog(this) == DialogResult.OK)
-                        PobierzZazncznoNaFormatkachStart(true, true);
+                        WczytajWiersze(true, true);
                 }
             }
         }
@@ -299,7 +299,7 @@ public sealed partial class MainForm : FrmStandart
         {
             DataRow[] wiersze = ZaznaczoneWiersze();
             // kolumna klucza tabeli widoku
-            string klucz = CurrentTable == eTabl.Zzzqa_Gartaro_WydanieZewn ? ColumnNames.ItemColumns.ZpiId : CutHelper.abr(CurrentTable) + "Id";
+            string klucz = CurrentTable == eTabl.Zzzqa_Gartaro_WydanieZewn ? ColumnNames.ItemColumns.ZpiId : CutHelper.PrzedrostekKolumn(CurrentTable) + "Id";
             if (trybImportu || wiersze.Length == 0)
                 return;
             if (XtraMessageBox.Show("Usunąć zaznaczone wiersze (" + wiersze.Length + ")?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -310,7 +310,7 @@ public sealed partial class MainForm : FrmStandart
                 if (Convert.ToInt32(id) > 0)
                     SqlOperationLog.WriteLog("DELETE FROM " + CurrentTable + " WHERE " + klucz + " = " + id, CurrentTable, eOperacje.Usun, id);
             }
-            PobierzZazncznoNaFormatkachStart(true, false);
+            WczytajWiersze(true, false);
         }
         catch (Exception ex)
         {
@@ -320,12 +320,12 @@ public sealed partial class MainForm : FrmStandart
 
     void CancelChangesClick(object sender, ItemClickEventArgs e)
     {
-        PobierzZazncznoNaFormatkachStart(true, true);
+        WczytajWiersze(true, true);
     }
 
     void CancelChangesLinkClicked(object sender, NavBarLinkEventArgs e)
     {
-        PobierzZazncznoNaFormatkachStart(true, true);
+        WczytajWiersze(true, true);
     }
 
     void CommentClick(object sender, ItemClickEventArgs e)
@@ -517,7 +517,7 @@ public sealed partial class MainForm : FrmStandart
                 {
                     DevExpress.XtraReports.UI.XtraReport raport = new DevExpress.XtraReports.UI.XtraReport();
                     raport.DataSource = gridMain.DataSource;
-                    raport.DisplayName = CutHelper.abs(CurrentTable) + (nrKopii > 1 ? " " + nrKopii : string.Empty);
+                    raport.DisplayName = CutHelper.OpisTabeli(CurrentTable) + (nrKopii > 1 ? " " + nrKopii : string.Empty);
                     Report0.Drukowanie(raport, fsd.SposobDruku, fsd.Katalog, raport.DisplayName, false, this);
                 }
             }
@@ -540,7 +540,7 @@ public sealed partial class MainForm : FrmStandart
             if (fsd.ShowDialog(this) == DialogResult.OK)
             {
                 WorkerPasek work = new WorkerPasek(this, "Wydruk paczki", wiersze, fsd.Katalog, fsd.SposobDruku, rodzaj, string.Empty, fsd.NiePytaj, fsd.IloscKopii);
-                work.DoWork += BwlProgramyPracy_DoWork;
+                work.DoWork += PrintBatchWork;
                 work.RunWorkerAsync();
             }
         }
@@ -580,7 +580,7 @@ public sealed partial class MainForm : FrmStandart
         try
         {
             string plik = EksportujDoExcela(Path.Combine(Path.GetTempPath(), CurrentTable + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".xlsx"));
-            OtworzAdres("mailto:?subject=" + Uri.EscapeDataString(CutHelper.abs(CurrentTable)) + "&attachment=" + Uri.EscapeDataString(plik));
+            OtworzAdres("mailto:?subject=" + Uri.EscapeDataString(CutHelper.OpisTabeli(CurrentTable)) + "&attachment=" + Uri.EscapeDataString(plik));
         }
         catch (Exception ex)
         {

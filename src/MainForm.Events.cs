@@ -121,7 +121,7 @@ public sealed partial class MainForm : FrmStandart
                 dtZrodlo2.Columns.Add("Id", typeof(int));
 
                 foreach (CutHelper.ServiceKind o in Enum.GetValues(typeof(CutHelper.ServiceKind)))
-                    dtZrodlo2.Rows.Add(CutHelper.aNazwaRodzajUslugi(o), (int)o);
+                    dtZrodlo2.Rows.Add(CutHelper.NazwaRodzajuUslugi(o), (int)o);
 
                 SetLookup(Lookup1Edit, dtZrodlo2, dr["PaLook1"], "Id", true);
 
@@ -157,7 +157,7 @@ public sealed partial class MainForm : FrmStandart
                 dtZrodlo4.Columns.Add("Nazwa", typeof(string));
 
                 foreach (eOperacje o in Enum.GetValues(typeof(eOperacje)))
-                    dtZrodlo4.Rows.Add(CutHelper.aNazwaRodzajUslugi(o));
+                    dtZrodlo4.Rows.Add(CutHelper.NazwaOperacji(o));
 
                 SetLookup(Lookup2Edit, dtZrodlo4, dr["PaLook2"]);
 
@@ -237,7 +237,7 @@ public sealed partial class MainForm : FrmStandart
     {
         try
         {
-            if (aby() == eTabl.Zzzqa_Anz_SzablonyKont)
+            if (aktualnaZakladka() == eTabl.Zzzqa_Anz_SzablonyKont)
             {
                 if (e.Column.FieldName == ">>")
                 {
@@ -283,10 +283,10 @@ public sealed partial class MainForm : FrmStandart
             {
                 if (e.RowHandle > -1)
                 {
-                    if (aby() == eTabl.Zest_Iwb_Wyciagi)
+                    if (aktualnaZakladka() == eTabl.Zest_Iwb_Wyciagi)
                     {
                         if (e.Column.FieldName != "HistMsgIdValuStms")
-                            Xle_NzeKonta_Edit(sender,
+                            EditSelectedRows(sender,
                                 new OpenLinkEventArgs(string.Empty));
                     }
 
@@ -376,7 +376,7 @@ public sealed partial class MainForm : FrmStandart
     {
         try
         {
-            BindingHelper.SaveGridLayout(aby(), ResultsGridView);
+            BindingHelper.SaveGridLayout(aktualnaZakladka(), ResultsGridView);
 
             string s = 
                     @"UPDATE " + eTabl.Zzzqa_Iwb_Pamietanie +

@@ -27,7 +27,7 @@ using System.Threading;
 public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 {
 
-    private void BwlProgramyPracy_DoWork(object sender, DoWorkEventArgs e)
+    private void PrintBatchWork(object sender, DoWorkEventArgs e)
     {
         Pelmeto.WorkerPasek work = sender as Pelmeto.WorkerPasek;
 
@@ -157,7 +157,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         var gv = sender as Control;
         if (isLoaded) {
 
-            PobierzZazncznoNaFormatkachStart(true, true);
+            WczytajWiersze(true, true);
         }
         gv.Select();
     }
@@ -189,7 +189,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
     private void ShowJournalView(object sender, NavBarLinkEventArgs e)
     {
-        StartujOptymalizacjeNormalna();
+        StartujDziennik();
     }
 
     private void NoOpLinkClick(object sender, NavBarLinkEventArgs e)
@@ -323,7 +323,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         isLoaded = false;
         try
         {
-            if (aby() == eTabl.Zzzqa_Ama_UstUslug)
+            if (aktualnaZakladka() == eTabl.Zzzqa_Ama_UstUslug)
             {
                 bool ciecie = false;
 
@@ -371,7 +371,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         if (e.KeyChar == '\r')
         {
             e.Handled = true;
-            PobierzZazncznoNaFormatkachStart(true, true);
+            WczytajWiersze(true, true);
             Text2Edit.Focus();
         }
     }
@@ -381,7 +381,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         if (e.KeyChar == '\r')
         {
             e.Handled = true;
-            PobierzZazncznoNaFormatkachStart(true, true);
+            WczytajWiersze(true, true);
             Text3Edit.Focus();
         }
     }

@@ -170,13 +170,13 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
             detailGridOne.CustomDrawRowIndicator += gridMain.mainView_CustomDrawRowIndicator;
             detailGridTwo.CustomDrawRowIndicator += gridMain.mainView_CustomDrawRowIndicator;
 
-            Lookup1Edit.EditValueChanged += HandleActivated;
-            Lookup2Edit.EditValueChanged += HandleActivated;
-            Lookup3Edit.EditValueChanged += HandleActivated;
-            dateFrom.EditValueChanged += HandleActivated;
-            dateTo.EditValueChanged += HandleActivated;
-            CheckedCombo1Edit.EditValueChanged += HandleActivated;
-            CheckedCombo2Edit.EditValueChanged += HandleActivated;
+            Lookup1Edit.EditValueChanged += FilterChanged;
+            Lookup2Edit.EditValueChanged += FilterChanged;
+            Lookup3Edit.EditValueChanged += FilterChanged;
+            dateFrom.EditValueChanged += FilterChanged;
+            dateTo.EditValueChanged += FilterChanged;
+            CheckedCombo1Edit.EditValueChanged += FilterChanged;
+            CheckedCombo2Edit.EditValueChanged += FilterChanged;
 
             windowCascade.ItemClick += WindowCascadeClick;
             windowTile.ItemClick += WindowTileClick;

@@ -18,12 +18,12 @@ public sealed class MonthlyReportForm : FrmStandart
 	GridView viewKredyty;
 	GridView viewRplaty;
 	GridView ViewStatus;
-	Int32 _IdBankuNaFormie = 0;
+	Int32 _IdSzablonu = 0;
 	System.Data.DataTable dtDaneKredytu = new System.Data.DataTable();
 	System.Data.DataTable dtDaneRachunku = new System.Data.DataTable();
 	SqlConnection sqlCon = new SqlConnection();
-	Int32 _IloscDni = 0;
-	public MonthlyReportForm(Int32 idBankuNaFormie, Int32 ilosclDni, SqlConnection sqlCon)
+	Int32 _IdRokuObrotowego = 0;
+	public MonthlyReportForm(Int32 idSzablonu, Int32 idRokuObrotowego, SqlConnection sqlCon)
 	{
 		InitializeComponent();
 		
@@ -61,10 +61,10 @@ public sealed class MonthlyReportForm : FrmStandart
 		this.ViewStatus.FooterPanelHeight = 20;
 		this.ViewStatus.OptionsSelection.MultiSelect = true;
 		
-		this._IdBankuNaFormie = idBankuNaFormie;
+		this._IdSzablonu = idSzablonu;
 		this.sqlCon = sqlCon;
 		
-		this._IloscDni = ilosclDni;			
+		this._IdRokuObrotowego = idRokuObrotowego;			
 		
 		Int32 szerokosc = 1248;
 		
@@ -447,7 +447,7 @@ public sealed class MonthlyReportForm : FrmStandart
 	{			
 		String zapytanieBank = StringTable.Get(1875784280) + ColumnIds.TurnoverKind.DATA + StringTable.Get(1875784389) + ColumnIds.TurnoverKind.DATAWYST +
 							   StringTable.Get(1875784389) + ColumnIds.TurnoverKind.NAZWA + StringTable.Get(1875784366) + ColumnIds.ItemColumns.Obroty +
-							   StringTable.Get(1875784381) + ColumnIds.TurnoverKind.ID + StringTable.Get(1875784323) + _IloscDni;
+							   StringTable.Get(1875784381) + ColumnIds.TurnoverKind.ID + StringTable.Get(1875784323) + _IdRokuObrotowego;
 		DataRow dr = MsSqlU.ExeComToDataRow(zapytanieBank, sqlCon);
 		YearLabel.Text = dr[ColumnIds.TurnoverKind.NAZWA.ToString()].ToString();
 		zapytanieBank = StringTable.Get(1875784280) + ColumnIds.AddressColumns.Nazwa + StringTable.Get(1875784366) + ColumnIds.ItemColumns.Adresy +
@@ -490,8 +490,8 @@ public sealed class MonthlyReportForm : FrmStandart
 		viewWploty.Columns[StringTable.Get(1875801888)].Width = 230;
 		
 		
-		BindingHelper.FillGrid(gridPokaz_, _IdBankuNaFormie, CutHelper.GridKind.Rachunek, sqlCon);
-		BindingHelper.FillGrid(gridPokaz3, _IdBankuNaFormie, CutHelper.GridKind.Kredyt, sqlCon);
+		BindingHelper.FillGrid(gridPokaz_, _IdSzablonu, CutHelper.GridKind.Rachunek, sqlCon);
+		BindingHelper.FillGrid(gridPokaz3, _IdSzablonu, CutHelper.GridKind.Kredyt, sqlCon);
 		
 		for (Int32 i = 0; i < 3; i++)
 		{
@@ -616,7 +616,7 @@ public sealed class MonthlyReportForm : FrmStandart
 			Int32 r = 0;
 			foreach (System.Data.DataRow dr in tabela.Rows)
 			{
-				String dzie = StringTable.Get(1875801702)+_IloscDni+StringTable.Get(1875801724)+
+				String dzie = StringTable.Get(1875801702)+_IdRokuObrotowego+StringTable.Get(1875801724)+
 						   poczatekmiesiaca.ToString(StringTable.Get(1875801667))+StringTable.Get(1875801765)+
 						   konieczmiesiaca.ToString(StringTable.Get(1875801667))+StringTable.Get(1875801765)+
 						   dr[ColumnIds.Get(ColumnIds.KeyColumns.ID)]+StringTable.Get(1875801765)+dr[ColumnIds.Get(ColumnIds.KeyColumns.ID)]+StringTable.Get(1875801775);

@@ -30,44 +30,44 @@ public sealed class PlanTemplateForm : FrmStandart
 
     private int zId = 0; //rekord id
 
-    private int zTypKont = 0; //Typ okresu płatności
+    private int zIdRokuObrotowego = 0; //rok obrotowy REW
 
-    private DevExpress.XtraGrid.Views.Grid.GridView _v1 = null;
-    private DevExpress.XtraGrid.Views.Grid.GridView _v2 = null;
+    private DevExpress.XtraGrid.Views.Grid.GridView widokZrodlo = null;
+    private DevExpress.XtraGrid.Views.Grid.GridView widokDocelowe = null;
 
-    private SqlConnection connInsert = new SqlConnection();
+    private SqlConnection polaczenieRew = new SqlConnection();
 
     private PlanTemplateForm()
     {
         InitializeComponent();
-        _v1 = gridPodstawowyZrodlo.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
-        _v2 = gridPodstawowyDocelowe.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
+        widokZrodlo = gridPodstawowyZrodlo.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
+        widokDocelowe = gridPodstawowyDocelowe.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
 
-        _v1.OptionsView.ShowGroupPanel = false;
-        _v1.ColumnPanelRowHeight = 20;
-        _v1.FooterPanelHeight = 20;
-        _v1.OptionsSelection.MultiSelect = true;
+        widokZrodlo.OptionsView.ShowGroupPanel = false;
+        widokZrodlo.ColumnPanelRowHeight = 20;
+        widokZrodlo.FooterPanelHeight = 20;
+        widokZrodlo.OptionsSelection.MultiSelect = true;
 
-        _v2.OptionsView.ShowGroupPanel = false;
-        _v2.ColumnPanelRowHeight = 20;
-        _v2.FooterPanelHeight = 20;
-        _v2.OptionsSelection.MultiSelect = true;
+        widokDocelowe.OptionsView.ShowGroupPanel = false;
+        widokDocelowe.ColumnPanelRowHeight = 20;
+        widokDocelowe.FooterPanelHeight = 20;
+        widokDocelowe.OptionsSelection.MultiSelect = true;
     }
 
     /// <summary>
     /// Konstruktor
     /// </summary>
     /// <param name="id">identyfikator rekordu</param>
-    /// <param name="podmText">text rachunku podmiotu bieżącego</param>
-    /// <param name="typKont">typ płatności kontrahenta</param>
-    /// <param name="connIns">połączenie</param>
-    public PlanTemplateForm(int id, string podmText, int typKont, SqlConnection connIns)
+    /// <param name="nazwaSzablonu">nazwa szablonu</param>
+    /// <param name="idRokuObrotowego">identyfikator roku obrotowego REW</param>
+    /// <param name="polaczenie">połączenie z bazą REW</param>
+    public PlanTemplateForm(int id, string nazwaSzablonu, int idRokuObrotowego, SqlConnection polaczenie)
         : this()
     {
         zId = id;
-        connInsert = connIns;
-        zTypKont = typKont;
-        titleLabel.Text = @"Plan kont w systemie:  " + podmText;
+        polaczenieRew = polaczenie;
+        zIdRokuObrotowego = idRokuObrotowego;
+        titleLabel.Text = @"Plan kont w systemie:  " + nazwaSzablonu;
     }
 
     protected override void Dispose(bool disposing)
@@ -289,8 +289,8 @@ public sealed class PlanTemplateForm : FrmStandart
     //
     private void PlanTemplateForm_Load(object sender, EventArgs e)
     {
-        BindingHelper.TablaPlanu(gridPodstawowyZrodlo, zId, CutHelper.PlanyKont.PlanRzeczowo, connInsert);
-        BindingHelper.TablaPlanu(gridPodstawowyDocelowe, zId, CutHelper.PlanyKont.PlanFinansowo, connInsert);
+        BindingHelper.TablaPlanu(gridPodstawowyZrodlo, zId, CutHelper.PlanyKont.PlanRzeczowo, polaczenieRew);
+        BindingHelper.TablaPlanu(gridPodstawowyDocelowe, zId, CutHelper.PlanyKont.PlanFinansowo, polaczenieRew);
     }
 
     //
@@ -309,8 +309,8 @@ public sealed class PlanTemplateForm : FrmStandart
 
     private bool FormZamykanieOk()
     {
-        bool r = ZaznaczWiersze(gridPodstawowyZrodlo, CutHelper.PlanyKont.PlanRzeczowo);
-        r = ZaznaczWiersze(gridPodstawowyDocelowe, CutHelper.PlanyKont.PlanFinansowo) && r;
+        bool r = ZapiszPozycje(gridPodstawowyZrodlo, CutHelper.PlanyKont.PlanRzeczowo);
+        r = ZapiszPozycje(gridPodstawowyDocelowe, CutHelper.PlanyKont.PlanFinansowo) && r;
 
         return r;
     }
@@ -318,7 +318,7 @@ public sealed class PlanTemplateForm : FrmStandart
     //
     // Zapis pozycji szablonu dla danego typu planu kont
     // 
-    private bool ZaznaczWiersze(GridPodstawowy gridName, CutHelper.PlanyKont typ)
+    private bool ZapiszPozycje(GridPodstawowy gridName, CutHelper.PlanyKont typ)
     {
         try
         {
@@ -411,8 +411,8 @@ public sealed class PlanTemplateForm : FrmStandart
         LinkDodaj(gridPodstawowyDocelowe, CutHelper.PlanyKont.PlanFinansowo);
     }
 
-    #region global function private void Grid_Source_Targ_Assign()
-    private void Grid_Source_Targ_Assign(IEnumerable<DataRow> rows, GridPodstawowy grid)
+    #region DodajWiersze
+    private void DodajWiersze(IEnumerable<DataRow> rows, GridPodstawowy grid)
     {
         var table = grid.DataSource as DataTable;
         foreach (var row in rows)
@@ -425,7 +425,7 @@ public sealed class PlanTemplateForm : FrmStandart
             table.Rows.Add(add);
         }
     }
-    #endregion global function private void Grid_Source_Targ_Assign()
+    #endregion DodajWiersze
 
     #region operacje na wierszach gridów
 
@@ -435,12 +435,12 @@ public sealed class PlanTemplateForm : FrmStandart
         {
             // konta planu REW danego typu (z analitycznymi), których siatka nie ma
             var table = grid.DataSource as DataTable;
-            var plan = BindingHelper.KontaPlanu("TypPlanu = " + (int)typ, connInsert);
+            var plan = BindingHelper.KontaPlanu("TypPlanu = " + (int)typ, polaczenieRew);
             if (table == null || plan == null) return;
             var brakujace = new List<DataRow>();
             foreach (DataRow row in plan.Rows)
                 if (table.Select("id = " + row["id"]).Length == 0) brakujace.Add(row);
-            Grid_Source_Targ_Assign(brakujace, grid);
+            DodajWiersze(brakujace, grid);
         }
         catch (Exception ex)
         {

@@ -19,7 +19,7 @@ public sealed class ServiceCutForm : FrmStandart  //Ustawienia ciecia uslug
     private FormMode TrybUzycia = FormMode.Dodaj;
     private DevExpress.XtraEditors.CheckEdit CheckEditCiecie;
     private DevExpress.XtraEditors.CheckEdit CheckEditGiecie;
-    int IdUzmiennej = 0;
+    int IdUstawienia = 0;
     public DevExpress.XtraEditors.LabelControl cutLabel;
     #endregion
 
@@ -28,13 +28,13 @@ public sealed class ServiceCutForm : FrmStandart  //Ustawienia ciecia uslug
     {
         InitializeComponent();
     }
-    public ServiceCutForm(FormMode TrybUzycia, int IdUzmiennej)
+    public ServiceCutForm(FormMode TrybUzycia, int IdUstawienia)
         : this()
     {
-        if (IdUzmiennej > 0)
+        if (IdUstawienia > 0)
         {
             this .TrybUzycia = TrybUzycia;
-            this.IdUzmiennej = IdUzmiennej;
+            this.IdUstawienia = IdUstawienia;
         }
     }
     #endregion
@@ -196,11 +196,11 @@ public sealed class ServiceCutForm : FrmStandart  //Ustawienia ciecia uslug
     #endregion
 
     #region Walidacja
-    void ValidationAktualneRozszerzenie()
+    void UstawWalidacje()
     {
         try
         {
-            dxValidationProvider.SetValidationRule(EditUslugi, new UniqueServiceRule(TrybUzycia == FormMode.Edytuj ? IdUzmiennej : 0));
+            dxValidationProvider.SetValidationRule(EditUslugi, new UniqueServiceRule(TrybUzycia == FormMode.Edytuj ? IdUstawienia : 0));
             dxValidationProvider.SetValidationRule(CheckEditCiecie, new AtLeastOneCheckRule(CheckEditGiecie));
             dxValidationProvider.SetValidationRule(EditImgCieciaUslugi , new VrEditValueWiekszeOdZera ("Typ Ciecia"));
         }
@@ -214,21 +214,21 @@ public sealed class ServiceCutForm : FrmStandart  //Ustawienia ciecia uslug
     #region zdarzenia form
     private void FormUstUslug_Load(object sender, EventArgs e)
     {
-        ValidationAktualneRozszerzenie();
-        BindingHelper.aar(EditUslugi, "(Wybierz usługę z listy)", 0);
+        UstawWalidacje();
+        BindingHelper.AddServicesLookUpEdit(EditUslugi, "(Wybierz usługę z listy)", 0);
         
         //---ckb---
         foreach (CutHelper.TypCiecia tc in Enum.GetValues(typeof(CutHelper.TypCiecia)))
         {
             if (tc != CutHelper.TypCiecia.Wszystkie)
             {
-                EditImgCieciaUslugi .Properties .Items .Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(CutHelper.abr(tc), (int)tc, -1));
+                EditImgCieciaUslugi .Properties .Items .Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(CutHelper.NazwaTypuCiecia(tc), (int)tc, -1));
             }
         }
         EditImgCieciaUslugi.EditValue = 1;
 
         //---
-        this.Text = CutHelper.abs(eTabl.Zzzqa_Ama_UstUslug) + " - ";
+        this.Text = CutHelper.OpisTabeli(eTabl.Zzzqa_Ama_UstUslug) + " - ";
         switch (TrybUzycia)
         {
             case FormMode.Dodaj:
@@ -239,7 +239,7 @@ public sealed class ServiceCutForm : FrmStandart  //Ustawienia ciecia uslug
                 this.Text += "Edytuj";
                 this.Icon = ImageResources.LoadIcon12();
                 //---Uzyskanie danych----
-                DataRow DR = MsSqlU.ExeComToDataRow(StringTable.aan(1875787313) + eTabl.Zzzqa_Ama_UstUslug + " WHERE " + ColumnNames.CutColumns.UuId + " = " + IdUzmiennej);
+                DataRow DR = MsSqlU.ExeComToDataRow(StringTable.Get(1875787313) + eTabl.Zzzqa_Ama_UstUslug + " WHERE " + ColumnNames.CutColumns.UuId + " = " + IdUstawienia);
                 EditUslugi.EditValue = DR[ColumnNames.CutColumns.UuIdUslugi.ToString()];
                 EditImgCieciaUslugi.EditValue = DR[ColumnNames.CutColumns.UuTypCiecia.ToString()];
                 CheckEditCiecie.Checked = (bool)DR[ColumnNames.CutColumns.UuCiecie.ToString()];
@@ -292,14 +292,14 @@ public sealed class ServiceCutForm : FrmStandart  //Ustawienia ciecia uslug
                     break;
                 case FormMode.Edytuj:
                     sSQL =
-                        StringTable.aan(1875787376) + eTabl.Zzzqa_Ama_UstUslug +
+                        StringTable.Get(1875787376) + eTabl.Zzzqa_Ama_UstUslug +
                         " SET " +
                             ColumnNames.CutColumns.UuIdUslugi + "=" + EditUslugi.EditValue + "," +
                             ColumnNames.CutColumns.UuTypCiecia + "=" + EditImgCieciaUslugi.EditValue + "," +
                             ColumnNames.CutColumns.UuCiecie + "=" + ValueConverter.b(CheckEditCiecie.Checked) + "," +
                             ColumnNames.CutColumns.UuGiecie + "=" + ValueConverter.b(CheckEditGiecie.Checked) +
-                        " WHERE " + ColumnNames.CutColumns.UuId + "=" + IdUzmiennej;
-                    bRes = SqlOperationLog.WriteLog(sSQL, eTabl.Zzzqa_Ama_UstUslug, eOperacje.Edytuj, IdUzmiennej);
+                        " WHERE " + ColumnNames.CutColumns.UuId + "=" + IdUstawienia;
+                    bRes = SqlOperationLog.WriteLog(sSQL, eTabl.Zzzqa_Ama_UstUslug, eOperacje.Edytuj, IdUstawienia);
                     break;
             }
         };
@@ -324,7 +324,7 @@ public sealed class ServiceCutForm : FrmStandart  //Ustawienia ciecia uslug
             if ((control as DevExpress.XtraEditors.LookUpEdit).ItemIndex > 0 )
             {
                 this.ErrorText = "Ustawienia pasuje już do wybranej Usługa";
-                string sZapytanie = StringTable.aan(1875784280) + ColumnNames.CutColumns.UuId + " FROM " + eTabl.Zzzqa_Ama_UstUslug + " WHERE " + ColumnNames.CutColumns.UuIdUslugi + " = " + ValueConverter.i((control as DevExpress.XtraEditors.LookUpEdit).EditValue) + " AND " + ColumnNames.CutColumns.UuId + " <> " + IdUstawienia;
+                string sZapytanie = StringTable.Get(1875784280) + ColumnNames.CutColumns.UuId + " FROM " + eTabl.Zzzqa_Ama_UstUslug + " WHERE " + ColumnNames.CutColumns.UuIdUslugi + " = " + ValueConverter.i((control as DevExpress.XtraEditors.LookUpEdit).EditValue) + " AND " + ColumnNames.CutColumns.UuId + " <> " + IdUstawienia;
                 DataTable DT = MsSqlU.ExeComToDataTable(sZapytanie);
                 bRes = (DT.Rows.Count == 0);
             }
@@ -340,16 +340,16 @@ public sealed class ServiceCutForm : FrmStandart  //Ustawienia ciecia uslug
     #region AtLeastOneCheckRule
     public sealed class AtLeastOneCheckRule : DevExpress.XtraEditors.DXErrorProvider.ValidationRule
     {
-        private DevExpress.XtraEditors.CheckEdit CheckEditGiecieConstructor;
+        private DevExpress.XtraEditors.CheckEdit CheckEditGiecie;
         public AtLeastOneCheckRule(DevExpress.XtraEditors.CheckEdit CheckEditGiecie)
         {
-            this.CheckEditGiecieConstructor = CheckEditGiecie;
+            this.CheckEditGiecie = CheckEditGiecie;
         }
         public override bool Validate(Control control, object value)
         {
             bool bRes;
 
-            if (!((control as DevExpress.XtraEditors.CheckEdit).Checked || CheckEditGiecieConstructor.Checked))
+            if (!((control as DevExpress.XtraEditors.CheckEdit).Checked || CheckEditGiecie.Checked))
             {
                 this.ErrorText = "Zaznacz Ciecie lub Giecie.";
                 bRes = false;

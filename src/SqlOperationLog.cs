@@ -5,7 +5,7 @@ using Pelmeto.Utils;
 
 public sealed class SqlOperationLog : MsSqlU
 {
-    public static bool WriteLog(string sZapytanie, eTabl Tabl, eOperacje Opera, object vIdPodmiot, object Var3)
+    public static bool WriteLog(string sZapytanie, eTabl Tabl, eOperacje Opera, object vIdPodmiot, object vIdWiersza2)
     {
         string sCon;
         bool bRes = MsSqlU.ExeCom(sZapytanie);
@@ -20,7 +20,7 @@ public sealed class SqlOperationLog : MsSqlU
 
             // Multi_Dziennik ---
             string sMulti_Dziennik_Formularz = "INSERT INTO " + eTabl.Zzzqa_Ama_Dziennik +
-            " (" + ColumnNames.LogColumns.DzIdPracownika + "," + ColumnNames.LogColumns.DzIdWiersza1 + "," + ColumnNames.LogColumns.DzIdWiersza2 + "," + ColumnNames.LogColumns.DzOperacja + "," + ColumnNames.LogColumns.DzPolecenie + "," + ColumnNames.LogColumns.DzTabela + ")VALUES (" + LicenseInfo.Counter + "," + ValueConverter.s(vIdPodmiot) + "," + ValueConverter.s(Var3) + "," + (byte)Opera  + "," + ValueConverter.s(sZapytanie) + "," + (int)Tabl + ")";
+            " (" + ColumnNames.LogColumns.DzIdPracownika + "," + ColumnNames.LogColumns.DzIdWiersza1 + "," + ColumnNames.LogColumns.DzIdWiersza2 + "," + ColumnNames.LogColumns.DzOperacja + "," + ColumnNames.LogColumns.DzPolecenie + "," + ColumnNames.LogColumns.DzTabela + ")VALUES (" + LicenseInfo.Counter + "," + ValueConverter.s(vIdPodmiot) + "," + ValueConverter.s(vIdWiersza2) + "," + (byte)Opera  + "," + ValueConverter.s(sZapytanie) + "," + (int)Tabl + ")";
             bRes = MsSqlU.ExeCom(sMulti_Dziennik_Formularz);
         }
         else

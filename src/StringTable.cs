@@ -31,12 +31,4 @@ public static partial class StringTable
     {
         return teksty[id];
     }
-
-    /// <summary>
-    /// Nazwa (kolumny, fragment zapytania) o podanym identyfikatorze
-    /// </summary>
-    public static string aan(int id)
-    {
-        return teksty[id];
-    }
 }

@@ -70,7 +70,7 @@ public sealed class PrintTests
             for (int i = 0; i < 50 && Directory.GetFiles(kat).Length < 2; i++) Czekaj(100);
             // an order's batch prints the order with its items
             var w = new WorkerPasek(f, "Wydruk paczki", MsSqlU.ExeComToDataTable("SELECT * FROM Zzzqa_Gartaro_WydanieZewn WHERE zpi_ZpiId = " + wz[0]).Select(), kat, SposobDruku.Txt, OrderKind.Zlecenie, string.Empty, false, 1);
-            w.DoWork += (s, e) => Wywolaj(f, "BwlProgramyPracy_DoWork", s, e);
+            w.DoWork += (s, e) => Wywolaj(f, "PrintBatchWork", s, e);
             w.RunWorkerAsync();
             for (int i = 0; i < 50 && Directory.GetFiles(kat).Length < 3; i++) Czekaj(100);
             p.SetValue(null, stary);
