@@ -225,7 +225,7 @@ public sealed partial class MainForm : FrmStandart
         {
             OpenFileDialog fdl = new OpenFileDialog();
             fdl.Filter = "Pliki płatności (*.txt;*.csv)|*.txt;*.csv|Wszystkie pliki|*.*";
-            if (e.Item == toolbarSave && ostatniImport != null)
+            if (e.Item == lastImportItem && ostatniImport != null)
                 fdl.FileName = ostatniImport;
             if (fdl.ShowDialog(this) == DialogResult.OK)
             {
@@ -463,7 +463,7 @@ public sealed partial class MainForm : FrmStandart
     /// <summary>
     /// Wybór widoku
     /// </summary>
-    void WebsiteLinkOpen(object sender, OpenLinkEventArgs e)
+    void ViewLinkOpen(object sender, OpenLinkEventArgs e)
     {
         ContextMenuStrip menu = new ContextMenuStrip();
         menu.Closed += (s, a) => BeginInvoke(new Action(menu.Dispose));
@@ -472,7 +472,7 @@ public sealed partial class MainForm : FrmStandart
             eTabl widok = t;
             menu.Items.Add(t.ToString(), null, (s, a) => otworzNowego(widok));
         }
-        menu.Show(websiteLink, 0, websiteLink.Height);
+        menu.Show(viewLink, 0, viewLink.Height);
         e.Handled = true;
     }
     #endregion
@@ -490,15 +490,15 @@ public sealed partial class MainForm : FrmStandart
         }
     }
 
-    void WindowCascadeClick(object sender, ItemClickEventArgs e) { OtworzAdres(helpProvider.HelpNamespace); }
-    void WindowTileClick(object sender, ItemClickEventArgs e) { OtworzAdres("http://www.product.example"); }
-    void WindowNextClick(object sender, ItemClickEventArgs e) { OtworzAdres("http://www.vendor.example/"); }
-    void WindowCloseAllClick(object sender, ItemClickEventArgs e) { OtworzAdres(issuesLink.Text); }
+    void HelpClick(object sender, ItemClickEventArgs e) { OtworzAdres(helpProvider.HelpNamespace); }
+    void CygnusClick(object sender, ItemClickEventArgs e) { OtworzAdres("http://www.product.example"); }
+    void SupportClick(object sender, ItemClickEventArgs e) { OtworzAdres("http://www.vendor.example/"); }
+    void UpdateScriptClick(object sender, ItemClickEventArgs e) { OtworzAdres(issuesLink.Text); }
     void FeedbackLinkOpen(object sender, OpenLinkEventArgs e) { OtworzAdres(helpProvider.HelpNamespace); e.Handled = true; }
     void IssuesLinkOpen(object sender, OpenLinkEventArgs e) { OtworzAdres(issuesLink.Text); e.Handled = true; }
     void DonorsLinkOpen(object sender, OpenLinkEventArgs e) { OtworzAdres(donorsLink.Text); e.Handled = true; }
 
-    void WindowCloseClick(object sender, ItemClickEventArgs e)
+    void AboutClick(object sender, ItemClickEventArgs e)
     {
         using (AboutForm f = new AboutForm())
             f.ShowDialog(this);

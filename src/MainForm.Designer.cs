@@ -36,35 +36,35 @@ public sealed partial class MainForm : FrmStandart
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
         this.barManager = new DevExpress.XtraBars.BarManager(this.components);
         this.topBar = new DevExpress.XtraBars.Bar();
+        this.statementMenu = new DevExpress.XtraBars.BarSubItem();
+        this.importFilesItem = new DevExpress.XtraBars.BarButtonItem();
+        this.printBatchItem = new DevExpress.XtraBars.BarButtonItem();
+        this.fetchDocumentsItem = new DevExpress.XtraBars.BarButtonItem();
+        this.fetchCustomersItem = new DevExpress.XtraBars.BarButtonItem();
+        this.commentItem = new DevExpress.XtraBars.BarButtonItem();
+        this.editMenu = new DevExpress.XtraBars.BarSubItem();
+        this.editStatementItem = new DevExpress.XtraBars.BarButtonItem();
+        this.cancelChangesItem = new DevExpress.XtraBars.BarButtonItem();
+        this.deleteSelectedItem = new DevExpress.XtraBars.BarButtonItem();
+        this.accountBalanceItem = new DevExpress.XtraBars.BarButtonItem();
+        this.currencyBalanceItem = new DevExpress.XtraBars.BarButtonItem();
+        this.restoreColumnsItem = new DevExpress.XtraBars.BarButtonItem();
+        this.saveChangesItem = new DevExpress.XtraBars.BarButtonItem();
+        this.shortcutMenu = new DevExpress.XtraBars.BarSubItem();
+        this.shortcutWithConfigItem = new DevExpress.XtraBars.BarButtonItem();
+        this.shortcutForConfigFileItem = new DevExpress.XtraBars.BarButtonItem();
+        this.closeItem = new DevExpress.XtraBars.BarButtonItem();
+        this.tableMenu = new DevExpress.XtraBars.BarSubItem();
+        this.quickFilterItem = new DevExpress.XtraBars.BarButtonItem();
+        this.sendMailItem = new DevExpress.XtraBars.BarButtonItem();
+        this.printItem = new DevExpress.XtraBars.BarButtonItem();
+        this.exportToExcelItem = new DevExpress.XtraBars.BarButtonItem();
         this.helpMenu = new DevExpress.XtraBars.BarSubItem();
-        this.toolbarRefresh = new DevExpress.XtraBars.BarButtonItem();
-        this.menuClose = new DevExpress.XtraBars.BarButtonItem();
-        this.toolsLog = new DevExpress.XtraBars.BarButtonItem();
-        this.toolsRestore = new DevExpress.XtraBars.BarButtonItem();
-        this.toolsSync = new DevExpress.XtraBars.BarButtonItem();
-        this.fileMenu = new DevExpress.XtraBars.BarSubItem();
-        this.fileExit = new DevExpress.XtraBars.BarButtonItem();
-        this.toolbarLogout = new DevExpress.XtraBars.BarButtonItem();
-        this.toolbarAdd = new DevExpress.XtraBars.BarButtonItem();
-        this.toolsReset = new DevExpress.XtraBars.BarButtonItem();
-        this.toolsImport = new DevExpress.XtraBars.BarButtonItem();
-        this.toolbarCopy = new DevExpress.XtraBars.BarButtonItem();
-        this.toolbarFilter = new DevExpress.XtraBars.BarButtonItem();
-        this.toolsMenu = new DevExpress.XtraBars.BarSubItem();
-        this.toolsOptions = new DevExpress.XtraBars.BarButtonItem();
-        this.toolsBackup = new DevExpress.XtraBars.BarButtonItem();
-        this.reportExport = new DevExpress.XtraBars.BarButtonItem();
-        this.reportMenu = new DevExpress.XtraBars.BarSubItem();
-        this.toolbarHelp = new DevExpress.XtraBars.BarButtonItem();
-        this.trayShow = new DevExpress.XtraBars.BarButtonItem();
-        this.toolbarDelete = new DevExpress.XtraBars.BarButtonItem();
-        this.reportPrint = new DevExpress.XtraBars.BarButtonItem();
-        this.windowMenu = new DevExpress.XtraBars.BarSubItem();
-        this.windowCascade = new DevExpress.XtraBars.BarButtonItem();
-        this.windowTile = new DevExpress.XtraBars.BarButtonItem();
-        this.windowNext = new DevExpress.XtraBars.BarButtonItem();
-        this.windowClose = new DevExpress.XtraBars.BarButtonItem();
-        this.windowCloseAll = new DevExpress.XtraBars.BarButtonItem();
+        this.helpItem = new DevExpress.XtraBars.BarButtonItem();
+        this.cygnusItem = new DevExpress.XtraBars.BarButtonItem();
+        this.supportItem = new DevExpress.XtraBars.BarButtonItem();
+        this.aboutItem = new DevExpress.XtraBars.BarButtonItem();
+        this.updateScriptItem = new DevExpress.XtraBars.BarButtonItem();
         this.bottomBar = new DevExpress.XtraBars.Bar();
         this.ConnectionStatusItem = new DevExpress.XtraBars.BarStaticItem();
         this.recordCount = new DevExpress.XtraBars.BarStaticItem();
@@ -75,7 +75,7 @@ public sealed partial class MainForm : FrmStandart
         this.dockRight = new DevExpress.XtraBars.BarDockControl();
         this.reportPreview = new DevExpress.XtraBars.BarButtonItem();
         this.reportSettings = new DevExpress.XtraBars.BarButtonItem();
-        this.toolbarSave = new DevExpress.XtraBars.BarButtonItem();
+        this.lastImportItem = new DevExpress.XtraBars.BarButtonItem();
         this.toolbarEdit = new DevExpress.XtraBars.BarButtonItem();
         this.toolbarExport = new DevExpress.XtraBars.BarButtonItem();
         this.toolbarPrint = new DevExpress.XtraBars.BarButtonItem();
@@ -111,7 +111,7 @@ public sealed partial class MainForm : FrmStandart
         this.navItemExport = new DevExpress.XtraNavBar.NavBarItem();
         this.contactLink = new DevExpress.XtraEditors.HyperLinkEdit();
         this.guideLink = new DevExpress.XtraEditors.HyperLinkEdit();
-        this.dateFromLabel = new DevExpress.XtraEditors.LabelControl();
+        this.headerLabel = new DevExpress.XtraEditors.LabelControl();
         this.Lookup3Label = new DevExpress.XtraEditors.LabelControl();
         this.Lookup1Label = new DevExpress.XtraEditors.LabelControl();
         this.Lookup2Label = new DevExpress.XtraEditors.LabelControl();
@@ -123,7 +123,7 @@ public sealed partial class MainForm : FrmStandart
         this.Lookup2Edit = new DevExpress.XtraEditors.LookUpEdit();
         this.Lookup3Edit = new DevExpress.XtraEditors.LookUpEdit();
         this.viewModeGroup = new DevExpress.XtraEditors.RadioGroup();
-        this.websiteLink = new DevExpress.XtraEditors.HyperLinkEdit();
+        this.viewLink = new DevExpress.XtraEditors.HyperLinkEdit();
         this.manualLink = new DevExpress.XtraEditors.HyperLinkEdit();
         this.donateLink = new DevExpress.XtraEditors.HyperLinkEdit();
         this.feedbackLink = new DevExpress.XtraEditors.HyperLinkEdit();
@@ -162,7 +162,7 @@ public sealed partial class MainForm : FrmStandart
         ((System.ComponentModel.ISupportInitialize)(this.Lookup2Edit.Properties)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.Lookup3Edit.Properties)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.viewModeGroup.Properties)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.websiteLink.Properties)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.viewLink.Properties)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.manualLink.Properties)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.donateLink.Properties)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.feedbackLink.Properties)).BeginInit();
@@ -199,46 +199,46 @@ public sealed partial class MainForm : FrmStandart
         this.barManager.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
         this.ConnectionStatusItem,
         this.DateStatusItem,
-        this.fileMenu,
-        this.fileExit,
-        this.reportMenu,
-        this.reportPrint,
-        this.reportExport,
+        this.editMenu,
+        this.editStatementItem,
+        this.tableMenu,
+        this.exportToExcelItem,
+        this.closeItem,
         this.reportPreview,
         this.reportSettings,
-        this.helpMenu,
-        this.toolbarRefresh,
-        this.toolbarSave,
-        this.toolbarAdd,
+        this.statementMenu,
+        this.importFilesItem,
+        this.lastImportItem,
+        this.deleteSelectedItem,
         this.toolbarEdit,
-        this.toolbarDelete,
+        this.printItem,
         this.recordCount,
-        this.toolbarCopy,
-        this.toolbarFilter,
+        this.restoreColumnsItem,
+        this.saveChangesItem,
         this.toolbarExport,
         this.toolbarPrint,
         this.menuOpen,
-        this.menuClose,
+        this.printBatchItem,
         this.menuAbout,
         this.menuLicense,
-        this.trayShow,
-        this.toolbarHelp,
+        this.sendMailItem,
+        this.quickFilterItem,
         this.toolbarPin,
-        this.toolsMenu,
-        this.toolsOptions,
-        this.toolsBackup,
-        this.toolsRestore,
-        this.toolsImport,
-        this.toolsSync,
-        this.toolsLog,
-        this.toolsReset,
-        this.windowMenu,
-        this.windowCascade,
-        this.windowTile,
-        this.windowClose,
-        this.windowCloseAll,
-        this.windowNext,
-        this.toolbarLogout});
+        this.shortcutMenu,
+        this.shortcutWithConfigItem,
+        this.shortcutForConfigFileItem,
+        this.fetchCustomersItem,
+        this.currencyBalanceItem,
+        this.commentItem,
+        this.fetchDocumentsItem,
+        this.accountBalanceItem,
+        this.helpMenu,
+        this.helpItem,
+        this.cygnusItem,
+        this.aboutItem,
+        this.updateScriptItem,
+        this.supportItem,
+        this.cancelChangesItem});
         this.barManager.MainMenu = this.topBar;
         this.barManager.MaxItemId = 68;
         this.barManager.StatusBar = this.bottomBar;
@@ -254,10 +254,10 @@ public sealed partial class MainForm : FrmStandart
         this.topBar.DockRow = 0;
         this.topBar.DockStyle = DevExpress.XtraBars.BarDockStyle.Top;
         this.topBar.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
-        new DevExpress.XtraBars.LinkPersistInfo(this.helpMenu),
-        new DevExpress.XtraBars.LinkPersistInfo(this.fileMenu),
-        new DevExpress.XtraBars.LinkPersistInfo(this.reportMenu),
-        new DevExpress.XtraBars.LinkPersistInfo(this.windowMenu)});
+        new DevExpress.XtraBars.LinkPersistInfo(this.statementMenu),
+        new DevExpress.XtraBars.LinkPersistInfo(this.editMenu),
+        new DevExpress.XtraBars.LinkPersistInfo(this.tableMenu),
+        new DevExpress.XtraBars.LinkPersistInfo(this.helpMenu)});
         this.topBar.OptionsBar.AllowQuickCustomization = false;
         this.topBar.OptionsBar.DisableClose = true;
         this.topBar.OptionsBar.DisableCustomization = true;
@@ -265,264 +265,264 @@ public sealed partial class MainForm : FrmStandart
         this.topBar.OptionsBar.UseWholeRow = true;
         this.topBar.Text = "Main menu";
         // 
+        // statementMenu
+        // 
+        this.statementMenu.Caption = "&Wyciąg";
+        this.statementMenu.Id = 11;
+        this.statementMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+        new DevExpress.XtraBars.LinkPersistInfo(this.importFilesItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.lastImportItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.printBatchItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.fetchDocumentsItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.fetchCustomersItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.commentItem, true)});
+        this.statementMenu.Name = "Menu";
+        // 
+        // importFilesItem
+        // 
+        this.importFilesItem.Caption = "&Import plików";
+        this.importFilesItem.Glyph = ImageResources.LoadImage26();
+        this.importFilesItem.Id = 14;
+        this.importFilesItem.LargeGlyph = ImageResources.LoadImage27();
+        this.importFilesItem.Name = "ImportPlikow";
+        this.importFilesItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ImportFilesClick);
+        // 
+        // printBatchItem
+        // 
+        this.printBatchItem.Caption = "&Wydruk paczki";
+        this.printBatchItem.Glyph = ImageResources.LoadImage61();
+        this.printBatchItem.Id = 43;
+        this.printBatchItem.LargeGlyph = ImageResources.LoadImage45();
+        this.printBatchItem.Name = "PrintGrid";
+        this.printBatchItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.PrintBatchClick);
+        // 
+        // fetchDocumentsItem
+        // 
+        this.fetchDocumentsItem.Caption = "&Dokumenty";
+        this.fetchDocumentsItem.Glyph = ImageResources.LoadImage72();
+        this.fetchDocumentsItem.Id = 59;
+        this.fetchDocumentsItem.LargeGlyph = ImageResources.LoadImage73();
+        this.fetchDocumentsItem.Name = "PobierzDokumenty";
+        this.fetchDocumentsItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+        this.fetchDocumentsItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.FetchDocumentsClick);
+        // 
+        // fetchCustomersItem
+        // 
+        this.fetchCustomersItem.Caption = "&Klienci";
+        this.fetchCustomersItem.Glyph = ImageResources.LoadImage09();
+        this.fetchCustomersItem.Id = 56;
+        this.fetchCustomersItem.LargeGlyph = ImageResources.LoadImage10();
+        this.fetchCustomersItem.Name = "PobierzKlientow";
+        this.fetchCustomersItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+        this.fetchCustomersItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.FetchCustomersClick);
+        // 
+        // commentItem
+        // 
+        this.commentItem.Caption = "&Komentarz";
+        this.commentItem.Id = 58;
+        this.commentItem.Name = "Komentarz";
+        this.commentItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+        this.commentItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CommentClick);
+        // 
+        // editMenu
+        // 
+        this.editMenu.Caption = "E&dycja";
+        this.editMenu.Id = 2;
+        this.editMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+        new DevExpress.XtraBars.LinkPersistInfo(this.editStatementItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.cancelChangesItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.deleteSelectedItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.accountBalanceItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.currencyBalanceItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.restoreColumnsItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.saveChangesItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.shortcutMenu),
+        new DevExpress.XtraBars.LinkPersistInfo(this.closeItem, true)});
+        this.editMenu.Name = "Wyciag";
+        // 
+        // editStatementItem
+        // 
+        this.editStatementItem.Caption = "&Edycja Wyciągu";
+        this.editStatementItem.Glyph = ImageResources.LoadImage67();
+        this.editStatementItem.Id = 4;
+        this.editStatementItem.LargeGlyph = ImageResources.LoadImage68();
+        this.editStatementItem.Name = "Edycja";
+        this.editStatementItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.EditStatementClick);
+        // 
+        // cancelChangesItem
+        // 
+        this.cancelChangesItem.Caption = "&Anuluj zmiany";
+        this.cancelChangesItem.Glyph = ImageResources.LoadImage01();
+        this.cancelChangesItem.Id = 67;
+        this.cancelChangesItem.Name = "CofnijZmiany";
+        this.cancelChangesItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+        this.cancelChangesItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CancelChangesClick);
+        // 
+        // deleteSelectedItem
+        // 
+        this.deleteSelectedItem.Caption = "&-";
+        this.deleteSelectedItem.Glyph = ImageResources.LoadImage38();
+        this.deleteSelectedItem.Id = 31;
+        this.deleteSelectedItem.LargeGlyph = ImageResources.LoadImage39();
+        this.deleteSelectedItem.Name = "btnUsunWybrane";
+        this.deleteSelectedItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.DeleteSelectedClick);
+        // 
+        // accountBalanceItem
+        // 
+        this.accountBalanceItem.Caption = "&Pokaż saldo konta";
+        this.accountBalanceItem.Id = 60;
+        this.accountBalanceItem.Name = "PokazSaldoKonta";
+        this.accountBalanceItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowAccountBalanceClick);
+        // 
+        // currencyBalanceItem
+        // 
+        this.currencyBalanceItem.Caption = "&Pokaż saldo waluty";
+        this.currencyBalanceItem.Glyph = ImageResources.LoadImage64();
+        this.currencyBalanceItem.Id = 57;
+        this.currencyBalanceItem.LargeGlyph = ImageResources.LoadImage65();
+        this.currencyBalanceItem.Name = "PokazSaldoWaluty";
+        this.currencyBalanceItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+        this.currencyBalanceItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowCurrencyBalanceClick);
+        // 
+        // restoreColumnsItem
+        // 
+        this.restoreColumnsItem.Caption = "&Powrót do kolumn";
+        this.restoreColumnsItem.Id = 35;
+        this.restoreColumnsItem.Name = "PowrotDoKolumn";
+        this.restoreColumnsItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.RestoreColumnsClick);
+        // 
+        // saveChangesItem
+        // 
+        this.saveChangesItem.Caption = "&Zapisz zmiany";
+        this.saveChangesItem.Id = 36;
+        this.saveChangesItem.Name = "ZatwierdzZmiany";
+        this.saveChangesItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SaveChangesClick);
+        // 
+        // shortcutMenu
+        // 
+        this.shortcutMenu.Caption = "Co&fnij";
+        this.shortcutMenu.Id = 53;
+        this.shortcutMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+        new DevExpress.XtraBars.LinkPersistInfo(this.shortcutWithConfigItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.shortcutForConfigFileItem)});
+        this.shortcutMenu.Name = "Cofnij";
+        // 
+        // shortcutWithConfigItem
+        // 
+        this.shortcutWithConfigItem.Caption = "&Ctrl+Z";
+        this.shortcutWithConfigItem.Id = 54;
+        this.shortcutWithConfigItem.Name = "Ctrlz";
+        this.shortcutWithConfigItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SaveShortcutWithConfig);
+        // 
+        // shortcutForConfigFileItem
+        // 
+        this.shortcutForConfigFileItem.Caption = "&Ctrl+Z+Z";
+        this.shortcutForConfigFileItem.Id = 55;
+        this.shortcutForConfigFileItem.Name = "CtrlzCtrlz";
+        this.shortcutForConfigFileItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SaveShortcutForConfigFile);
+        // 
+        // closeItem
+        // 
+        this.closeItem.Caption = "&Zamknij";
+        this.closeItem.Id = 7;
+        this.closeItem.Name = "Zamknij";
+        this.closeItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CloseClick);
+        // 
+        // tableMenu
+        // 
+        this.tableMenu.Caption = "T&abela";
+        this.tableMenu.Id = 5;
+        this.tableMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+        new DevExpress.XtraBars.LinkPersistInfo(this.quickFilterItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.sendMailItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.printItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.exportToExcelItem)});
+        this.tableMenu.Name = "Menu2";
+        // 
+        // quickFilterItem
+        // 
+        this.quickFilterItem.Caption = "&Szybkie filtrowanie";
+        this.quickFilterItem.Glyph = ImageResources.LoadImage48();
+        this.quickFilterItem.Id = 50;
+        this.quickFilterItem.LargeGlyph = ImageResources.LoadImage49();
+        this.quickFilterItem.Name = "szybkiefiltrowanie";
+        this.quickFilterItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+        this.quickFilterItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.QuickFilterClick);
+        // 
+        // sendMailItem
+        // 
+        this.sendMailItem.Caption = "&Wyślij";
+        this.sendMailItem.Glyph = ImageResources.LoadImage78();
+        this.sendMailItem.Id = 48;
+        this.sendMailItem.LargeGlyph = ImageResources.LoadImage79();
+        this.sendMailItem.Name = "wyslijmail";
+        this.sendMailItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SendMailClick);
+        // 
+        // printItem
+        // 
+        this.printItem.Caption = "&Wydrukuj";
+        this.printItem.Glyph = ImageResources.LoadImage32();
+        this.printItem.Id = 33;
+        this.printItem.LargeGlyph = ImageResources.LoadImage33();
+        this.printItem.Name = "Drukuj";
+        this.printItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.PrintClick);
+        // 
+        // exportToExcelItem
+        // 
+        this.exportToExcelItem.Caption = "&Excel";
+        this.exportToExcelItem.Glyph = ImageResources.LoadImage35();
+        this.exportToExcelItem.Id = 6;
+        this.exportToExcelItem.LargeGlyph = ImageResources.LoadImage36();
+        this.exportToExcelItem.Name = "btnExportuj";
+        this.exportToExcelItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToExcelClick);
+        // 
         // helpMenu
         // 
-        this.helpMenu.Caption = "&Wyciąg";
-        this.helpMenu.Id = 11;
+        this.helpMenu.Caption = "P&omoc";
+        this.helpMenu.Id = 61;
         this.helpMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolbarRefresh),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolbarSave),
-        new DevExpress.XtraBars.LinkPersistInfo(this.menuClose),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolsLog),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolsRestore),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolsSync, true)});
-        this.helpMenu.Name = "Menu";
+        new DevExpress.XtraBars.LinkPersistInfo(this.helpItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.cygnusItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.supportItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.aboutItem),
+        new DevExpress.XtraBars.LinkPersistInfo(this.updateScriptItem)});
+        this.helpMenu.Name = "Pomoc";
+        this.helpMenu.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
         // 
-        // toolbarRefresh
+        // helpItem
         // 
-        this.toolbarRefresh.Caption = "&Import plików";
-        this.toolbarRefresh.Glyph = ImageResources.LoadImage26();
-        this.toolbarRefresh.Id = 14;
-        this.toolbarRefresh.LargeGlyph = ImageResources.LoadImage27();
-        this.toolbarRefresh.Name = "ImportPlikow";
-        this.toolbarRefresh.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ImportFilesClick);
+        this.helpItem.Caption = "&Pomoc";
+        this.helpItem.Id = 62;
+        this.helpItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Insert);
+        this.helpItem.Name = "Pomocbtn";
         // 
-        // menuClose
+        // cygnusItem
         // 
-        this.menuClose.Caption = "&Wydruk paczki";
-        this.menuClose.Glyph = ImageResources.LoadImage61();
-        this.menuClose.Id = 43;
-        this.menuClose.LargeGlyph = ImageResources.LoadImage45();
-        this.menuClose.Name = "PrintGrid";
-        this.menuClose.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.PrintBatchClick);
+        this.cygnusItem.Caption = "&Cygnus";
+        this.cygnusItem.Id = 63;
+        this.cygnusItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.F4);
+        this.cygnusItem.Name = "cygnus";
         // 
-        // toolsLog
+        // supportItem
         // 
-        this.toolsLog.Caption = "&Dokumenty";
-        this.toolsLog.Glyph = ImageResources.LoadImage72();
-        this.toolsLog.Id = 59;
-        this.toolsLog.LargeGlyph = ImageResources.LoadImage73();
-        this.toolsLog.Name = "PobierzDokumenty";
-        this.toolsLog.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-        this.toolsLog.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.FetchDocumentsClick);
+        this.supportItem.Caption = "&Wsparcie";
+        this.supportItem.Id = 66;
+        this.supportItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D));
+        this.supportItem.Name = "stronainternetowa";
         // 
-        // toolsRestore
+        // aboutItem
         // 
-        this.toolsRestore.Caption = "&Klienci";
-        this.toolsRestore.Glyph = ImageResources.LoadImage09();
-        this.toolsRestore.Id = 56;
-        this.toolsRestore.LargeGlyph = ImageResources.LoadImage10();
-        this.toolsRestore.Name = "PobierzKlientow";
-        this.toolsRestore.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-        this.toolsRestore.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.FetchCustomersClick);
+        this.aboutItem.Caption = "O &programie";
+        this.aboutItem.Id = 64;
+        this.aboutItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Delete);
+        this.aboutItem.Name = "oprograminie";
         // 
-        // toolsSync
+        // updateScriptItem
         // 
-        this.toolsSync.Caption = "&Komentarz";
-        this.toolsSync.Id = 58;
-        this.toolsSync.Name = "Komentarz";
-        this.toolsSync.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-        this.toolsSync.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CommentClick);
-        // 
-        // fileMenu
-        // 
-        this.fileMenu.Caption = "E&dycja";
-        this.fileMenu.Id = 2;
-        this.fileMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
-        new DevExpress.XtraBars.LinkPersistInfo(this.fileExit),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolbarLogout),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolbarAdd),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolsReset),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolsImport),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolbarCopy),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolbarFilter),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolsMenu),
-        new DevExpress.XtraBars.LinkPersistInfo(this.reportExport, true)});
-        this.fileMenu.Name = "Wyciag";
-        // 
-        // fileExit
-        // 
-        this.fileExit.Caption = "&Edycja Wyciągu";
-        this.fileExit.Glyph = ImageResources.LoadImage67();
-        this.fileExit.Id = 4;
-        this.fileExit.LargeGlyph = ImageResources.LoadImage68();
-        this.fileExit.Name = "Edycja";
-        this.fileExit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.EditStatementClick);
-        // 
-        // toolbarLogout
-        // 
-        this.toolbarLogout.Caption = "&Anuluj zmiany";
-        this.toolbarLogout.Glyph = ImageResources.LoadImage01();
-        this.toolbarLogout.Id = 67;
-        this.toolbarLogout.Name = "CofnijZmiany";
-        this.toolbarLogout.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-        this.toolbarLogout.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CancelChangesClick);
-        // 
-        // toolbarAdd
-        // 
-        this.toolbarAdd.Caption = "&-";
-        this.toolbarAdd.Glyph = ImageResources.LoadImage38();
-        this.toolbarAdd.Id = 31;
-        this.toolbarAdd.LargeGlyph = ImageResources.LoadImage39();
-        this.toolbarAdd.Name = "btnUsunWybrane";
-        this.toolbarAdd.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.DeleteSelectedClick);
-        // 
-        // toolsReset
-        // 
-        this.toolsReset.Caption = "&Pokaż saldo konta";
-        this.toolsReset.Id = 60;
-        this.toolsReset.Name = "PokazSaldoKonta";
-        this.toolsReset.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowAccountBalanceClick);
-        // 
-        // toolsImport
-        // 
-        this.toolsImport.Caption = "&Pokaż saldo waluty";
-        this.toolsImport.Glyph = ImageResources.LoadImage64();
-        this.toolsImport.Id = 57;
-        this.toolsImport.LargeGlyph = ImageResources.LoadImage65();
-        this.toolsImport.Name = "PokazSaldoWaluty";
-        this.toolsImport.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-        this.toolsImport.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowCurrencyBalanceClick);
-        // 
-        // toolbarCopy
-        // 
-        this.toolbarCopy.Caption = "&Powrót do kolumn";
-        this.toolbarCopy.Id = 35;
-        this.toolbarCopy.Name = "PowrotDoKolumn";
-        this.toolbarCopy.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.RestoreColumnsClick);
-        // 
-        // toolbarFilter
-        // 
-        this.toolbarFilter.Caption = "&Zapisz zmiany";
-        this.toolbarFilter.Id = 36;
-        this.toolbarFilter.Name = "ZatwierdzZmiany";
-        this.toolbarFilter.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SaveChangesClick);
-        // 
-        // toolsMenu
-        // 
-        this.toolsMenu.Caption = "Co&fnij";
-        this.toolsMenu.Id = 53;
-        this.toolsMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolsOptions),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolsBackup)});
-        this.toolsMenu.Name = "Cofnij";
-        // 
-        // toolsOptions
-        // 
-        this.toolsOptions.Caption = "&Ctrl+Z";
-        this.toolsOptions.Id = 54;
-        this.toolsOptions.Name = "Ctrlz";
-        this.toolsOptions.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SaveShortcutWithConfig);
-        // 
-        // toolsBackup
-        // 
-        this.toolsBackup.Caption = "&Ctrl+Z+Z";
-        this.toolsBackup.Id = 55;
-        this.toolsBackup.Name = "CtrlzCtrlz";
-        this.toolsBackup.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SaveShortcutForConfigFile);
-        // 
-        // reportExport
-        // 
-        this.reportExport.Caption = "&Zamknij";
-        this.reportExport.Id = 7;
-        this.reportExport.Name = "Zamknij";
-        this.reportExport.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CloseClick);
-        // 
-        // reportMenu
-        // 
-        this.reportMenu.Caption = "T&abela";
-        this.reportMenu.Id = 5;
-        this.reportMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolbarHelp),
-        new DevExpress.XtraBars.LinkPersistInfo(this.trayShow),
-        new DevExpress.XtraBars.LinkPersistInfo(this.toolbarDelete),
-        new DevExpress.XtraBars.LinkPersistInfo(this.reportPrint)});
-        this.reportMenu.Name = "Menu2";
-        // 
-        // toolbarHelp
-        // 
-        this.toolbarHelp.Caption = "&Szybkie filtrowanie";
-        this.toolbarHelp.Glyph = ImageResources.LoadImage48();
-        this.toolbarHelp.Id = 50;
-        this.toolbarHelp.LargeGlyph = ImageResources.LoadImage49();
-        this.toolbarHelp.Name = "szybkiefiltrowanie";
-        this.toolbarHelp.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-        this.toolbarHelp.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.QuickFilterClick);
-        // 
-        // trayShow
-        // 
-        this.trayShow.Caption = "&Wyślij";
-        this.trayShow.Glyph = ImageResources.LoadImage78();
-        this.trayShow.Id = 48;
-        this.trayShow.LargeGlyph = ImageResources.LoadImage79();
-        this.trayShow.Name = "wyslijmail";
-        this.trayShow.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SendMailClick);
-        // 
-        // toolbarDelete
-        // 
-        this.toolbarDelete.Caption = "&Wydrukuj";
-        this.toolbarDelete.Glyph = ImageResources.LoadImage32();
-        this.toolbarDelete.Id = 33;
-        this.toolbarDelete.LargeGlyph = ImageResources.LoadImage33();
-        this.toolbarDelete.Name = "Drukuj";
-        this.toolbarDelete.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.PrintClick);
-        // 
-        // reportPrint
-        // 
-        this.reportPrint.Caption = "&Excel";
-        this.reportPrint.Glyph = ImageResources.LoadImage35();
-        this.reportPrint.Id = 6;
-        this.reportPrint.LargeGlyph = ImageResources.LoadImage36();
-        this.reportPrint.Name = "btnExportuj";
-        this.reportPrint.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportToExcelClick);
-        // 
-        // windowMenu
-        // 
-        this.windowMenu.Caption = "P&omoc";
-        this.windowMenu.Id = 61;
-        this.windowMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
-        new DevExpress.XtraBars.LinkPersistInfo(this.windowCascade),
-        new DevExpress.XtraBars.LinkPersistInfo(this.windowTile),
-        new DevExpress.XtraBars.LinkPersistInfo(this.windowNext),
-        new DevExpress.XtraBars.LinkPersistInfo(this.windowClose),
-        new DevExpress.XtraBars.LinkPersistInfo(this.windowCloseAll)});
-        this.windowMenu.Name = "Pomoc";
-        this.windowMenu.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-        // 
-        // windowCascade
-        // 
-        this.windowCascade.Caption = "&Pomoc";
-        this.windowCascade.Id = 62;
-        this.windowCascade.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Insert);
-        this.windowCascade.Name = "Pomocbtn";
-        // 
-        // windowTile
-        // 
-        this.windowTile.Caption = "&Cygnus";
-        this.windowTile.Id = 63;
-        this.windowTile.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.F4);
-        this.windowTile.Name = "cygnus";
-        // 
-        // windowNext
-        // 
-        this.windowNext.Caption = "&Wsparcie";
-        this.windowNext.Id = 66;
-        this.windowNext.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D));
-        this.windowNext.Name = "stronainternetowa";
-        // 
-        // windowClose
-        // 
-        this.windowClose.Caption = "O &programie";
-        this.windowClose.Id = 64;
-        this.windowClose.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Delete);
-        this.windowClose.Name = "oprograminie";
-        // 
-        // windowCloseAll
-        // 
-        this.windowCloseAll.Caption = "Skrypt aktualizacji foo";
-        this.windowCloseAll.Id = 65;
-        this.windowCloseAll.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.F5);
-        this.windowCloseAll.Name = "skryptaktualizacjifoo";
+        this.updateScriptItem.Caption = "Skrypt aktualizacji foo";
+        this.updateScriptItem.Id = 65;
+        this.updateScriptItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.F5);
+        this.updateScriptItem.Name = "skryptaktualizacjifoo";
         // 
         // bottomBar
         // 
@@ -617,15 +617,15 @@ public sealed partial class MainForm : FrmStandart
         this.reportSettings.SuperTip = superToolTip2;
         this.reportSettings.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CloseClick);
         // 
-        // toolbarSave
+        // lastImportItem
         // 
-        this.toolbarSave.Caption = "&Wybierz ostatni import";
-        this.toolbarSave.Id = 17;
-        this.toolbarSave.Name = "WybierzOstatnioZimportowane";
+        this.lastImportItem.Caption = "&Wybierz ostatni import";
+        this.lastImportItem.Id = 17;
+        this.lastImportItem.Name = "WybierzOstatnioZimportowane";
         toolTipTitleItem3.Text = "Wybierz ostatni import";
         superToolTip3.Items.Add(toolTipTitleItem3);
-        this.toolbarSave.SuperTip = superToolTip3;
-        this.toolbarSave.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ImportFilesClick);
+        this.lastImportItem.SuperTip = superToolTip3;
+        this.lastImportItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ImportFilesClick);
         // 
         // toolbarEdit
         // 
@@ -707,7 +707,7 @@ public sealed partial class MainForm : FrmStandart
         this.filterPanel.Controls.Add(this.navigator);
         this.filterPanel.Controls.Add(this.contactLink);
         this.filterPanel.Controls.Add(this.guideLink);
-        this.filterPanel.Controls.Add(this.dateFromLabel);
+        this.filterPanel.Controls.Add(this.headerLabel);
         this.filterPanel.Controls.Add(this.Lookup3Label);
         this.filterPanel.Controls.Add(this.Lookup1Label);
         this.filterPanel.Controls.Add(this.Lookup2Label);
@@ -719,7 +719,7 @@ public sealed partial class MainForm : FrmStandart
         this.filterPanel.Controls.Add(this.Lookup2Edit);
         this.filterPanel.Controls.Add(this.Lookup3Edit);
         this.filterPanel.Controls.Add(this.viewModeGroup);
-        this.filterPanel.Controls.Add(this.websiteLink);
+        this.filterPanel.Controls.Add(this.viewLink);
         this.filterPanel.Controls.Add(this.manualLink);
         this.filterPanel.Controls.Add(this.donateLink);
         this.filterPanel.Controls.Add(this.feedbackLink);
@@ -1019,14 +1019,14 @@ public sealed partial class MainForm : FrmStandart
         this.guideLink.Size = new System.Drawing.Size(46, 18);
         this.guideLink.TabIndex = 754;
         // 
-        // dateFromLabel
+        // headerLabel
         // 
-        this.dateFromLabel.Appearance.Font = new System.Drawing.Font("Tahoma", 15.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-        this.dateFromLabel.Location = new System.Drawing.Point(59, 5);
-        this.dateFromLabel.Name = "labelControl20";
-        this.dateFromLabel.Size = new System.Drawing.Size(58, 25);
-        this.dateFromLabel.TabIndex = 747;
-        this.dateFromLabel.Text = "Waluta";
+        this.headerLabel.Appearance.Font = new System.Drawing.Font("Tahoma", 15.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        this.headerLabel.Location = new System.Drawing.Point(59, 5);
+        this.headerLabel.Name = "labelControl20";
+        this.headerLabel.Size = new System.Drawing.Size(58, 25);
+        this.headerLabel.TabIndex = 747;
+        this.headerLabel.Text = "Waluta";
         // 
         // Lookup3Label
         // 
@@ -1169,16 +1169,16 @@ public sealed partial class MainForm : FrmStandart
         this.viewModeGroup.TabIndex = 766;
         this.viewModeGroup.Visible = false;
         // 
-        // websiteLink
+        // viewLink
         // 
-        this.websiteLink.EditValue = "Widok";
-        this.websiteLink.Location = new System.Drawing.Point(150, 12);
-        this.websiteLink.Name = "widok";
-        this.websiteLink.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-        this.websiteLink.Properties.Appearance.Options.UseBackColor = true;
-        this.websiteLink.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-        this.websiteLink.Size = new System.Drawing.Size(37, 18);
-        this.websiteLink.TabIndex = 41;
+        this.viewLink.EditValue = "Widok";
+        this.viewLink.Location = new System.Drawing.Point(150, 12);
+        this.viewLink.Name = "widok";
+        this.viewLink.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+        this.viewLink.Properties.Appearance.Options.UseBackColor = true;
+        this.viewLink.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+        this.viewLink.Size = new System.Drawing.Size(37, 18);
+        this.viewLink.TabIndex = 41;
         // 
         // manualLink
         // 
@@ -1370,7 +1370,7 @@ public sealed partial class MainForm : FrmStandart
         ((System.ComponentModel.ISupportInitialize)(this.Lookup2Edit.Properties)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.Lookup3Edit.Properties)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.viewModeGroup.Properties)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.websiteLink.Properties)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.viewLink.Properties)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.manualLink.Properties)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.donateLink.Properties)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.feedbackLink.Properties)).EndInit();
