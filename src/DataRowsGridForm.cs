@@ -48,7 +48,7 @@ public sealed partial class DataRowsGridForm : Pelmeto.Utils.FrmStandart
 
     #endregion
 
-    #region Mathods
+    #region Methods
     #region private class Zdarzenia Formularza
     void FormUslugi_Load(object sender, EventArgs e)
     {

@@ -33,9 +33,9 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
 
 
-        var ListaId = (work.ListaObiektow[0] as DataRow[]);
-        var Nazwa = (string)work.ListaObiektow[1];
-        var Sposob = (Pelmeto.Utils.enu.SposobDruku)work.ListaObiektow[2];
+        var Wiersze = (work.ListaObiektow[0] as DataRow[]);
+        var Katalog = (string)work.ListaObiektow[1];
+        var Sposob = (SposobDruku)work.ListaObiektow[2];
         var rodzajReport = (OrderKind)work.ListaObiektow[3];
         var idWybrEdit = (string)work.ListaObiektow[4];
         var UstawieniaWydruku = (bool)work.ListaObiektow[5];
@@ -43,29 +43,29 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
         int i = 0;
 
-        foreach (var zmObj in ListaId)
+        foreach (var zmObj in Wiersze)
         {
 
             try
             {
 
 
-                string stringdodatkowyStart = "";
+                string poczatekKomunikatu = "";
 
                 if (rodzajReport == OrderKind.Zlecenie)
                 {
-                    stringdodatkowyStart = "Trwa wydruk Zlecenie nr ";
+                    poczatekKomunikatu = "Trwa wydruk Zlecenie nr ";
                 }
                 else if (rodzajReport == OrderKind.ZlecenieNaklejka)
                 {
-                    stringdodatkowyStart = "Trwa wydruk Naklejek Zlecenia nr ";
+                    poczatekKomunikatu = "Trwa wydruk Naklejek Zlecenia nr ";
                 }
 
-                string komunikatStart = stringdodatkowyStart + ((i += 1) / 2 + 1).ToString() + " z " + ListaId.Length.ToString() + " dla element Id " + zmObj[ColumnNames.GetName(ColumnNames.OrderColumns.ZpNumerPelny)];
-                work.ReportProgress((i * 50) / ListaId.Length, komunikatStart);
+                string komunikat = poczatekKomunikatu + ((i += 1) / 2 + 1).ToString() + " z " + Wiersze.Length.ToString() + " dla element Id " + zmObj[ColumnNames.GetName(ColumnNames.OrderColumns.ZpNumerPelny)];
+                work.ReportProgress((i * 50) / Wiersze.Length, komunikat);
 
 
-                XtraReport RaportStart = null;
+                XtraReport Raport = null;
 
                 if (rodzajReport == OrderKind.WydanieZewn)
                 {
@@ -73,33 +73,33 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
                     for (int d = 1; d <= IloscNaklejek; d++)
                     {
 
-                        RaportStart = new WzDocumentReport((int)zmObj["zpi_ZpiId"], d);
-                        Pelmeto.Utils.Report0.Drukowanie(RaportStart, Sposob, Nazwa, RaportStart.DisplayName, false, this);
+                        Raport = new WzDocumentReport((int)zmObj["zpi_ZpiId"], d);
+                        Pelmeto.Utils.Report0.Drukowanie(Raport, Sposob, Katalog, Raport.DisplayName, false, this);
 
                     }
                 }
                 else if (rodzajReport == OrderKind.Zlecenie)
                 {
-                    RaportStart = new OrderReport(Convert.ToInt32(zmObj["zpi_ZpiId"]));
-                    Pelmeto.Utils.Report0.Drukowanie(RaportStart, Sposob, Nazwa, RaportStart.DisplayName, false, this);
+                    Raport = new OrderReport(Convert.ToInt32(zmObj["zpi_ZpiId"]));
+                    Pelmeto.Utils.Report0.Drukowanie(Raport, Sposob, Katalog, Raport.DisplayName, false, this);
                 }
                 else if (rodzajReport == OrderKind.ZlecenieNaklejka)
                 {
 
-                    string sNaklejkaStart2 = " select " + ColumnNames.ItemColumns.ZpiId + @"  
+                    string sNaklejki = " select " + ColumnNames.ItemColumns.ZpiId + @"  
                                 ," + ColumnNames.ItemColumns.ZpiIlosc + @"
                                 from " + Pelmeto.eTabl.Zzzqa_Gartaro_ZlecProdItem + " ztw "
                                                 + @" where " + ColumnNames.ItemColumns.ZpiIdZlecProd + " = " + Convert.ToInt32(zmObj["zpi_ZpiId"]);
 
 
-                    DataTable DtNaklejkaStart = MsSqlU.ExeComToDataTable(sNaklejkaStart2);
+                    DataTable DtNaklejki = MsSqlU.ExeComToDataTable(sNaklejki);
 
-                    foreach (DataRow DrStart in DtNaklejkaStart.Rows)
+                    foreach (DataRow DrNaklejka in DtNaklejki.Rows)
                     {
 
 
-                        RaportStart = new ItemReport((int)DrStart["zpi_ZpiId"], CutHelper.ReportVariant.TowarZBoku);
-                        Pelmeto.Utils.Report0.Drukowanie(RaportStart, Sposob, Nazwa, RaportStart.DisplayName, false, this);
+                        Raport = new ItemReport((int)DrNaklejka["zpi_ZpiId"], CutHelper.ReportVariant.TowarZBoku);
+                        Pelmeto.Utils.Report0.Drukowanie(Raport, Sposob, Katalog, Raport.DisplayName, false, this);
 
 
 
@@ -110,12 +110,12 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
 
 
-                work.ReportProgress(((i += 1) * 50) / ListaId.Length, komunikatStart + " zakończony");
+                work.ReportProgress(((i += 1) * 50) / Wiersze.Length, komunikat + " zakończony");
             }
-            catch (Exception exStart)
+            catch (Exception ex)
             {
 
-                MsgU.ErrorSfera(exStart);
+                MsgU.ErrorSfera(ex);
 
 
 
@@ -125,9 +125,9 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
 
 
-        if (3 < (int)Sposob && UstawieniaWydruku)
+        if (Sposob > SposobDruku.DrukarkaWybor && UstawieniaWydruku)
         {
-            Process.Start(Nazwa);
+            Process.Start(Katalog);
         }
 
 
@@ -319,7 +319,7 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
 
     private void UpdateServiceLookupState(object sender, ChangingEventArgs e)
     {
-        var wyl1 = isLoaded;
+        var zaladowano = isLoaded;
         isLoaded = false;
         try
         {
@@ -331,14 +331,14 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
                 {
                     if ((CutHelper.ServiceKind)e.NewValue == CutHelper.ServiceKind.Ciecie)
                     {
-                        (CheckedCombo2Edit).Enabled = true;
+                        CheckedCombo2Edit.Enabled = true;
                         ciecie = true;
                     }
                 }
 
                 if (!ciecie)
                 {
-                    (CheckedCombo2Edit).Enabled = false;
+                    CheckedCombo2Edit.Enabled = false;
                     CheckedCombo2Edit.EditValue = 0;
                 }
 
@@ -347,11 +347,11 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
             }
 
         }
-        catch (Exception exStart)
+        catch (Exception ex)
         {
-            MsgU.ErrorStandart(exStart.Message);
+            MsgU.ErrorStandart(ex.Message);
         }
-        isLoaded = wyl1;
+        isLoaded = zaladowano;
     }
 
 
@@ -392,9 +392,9 @@ public sealed partial class MainForm : Pelmeto.Utils.FrmStandart
         {
             StartujNormalny();
         }
-        catch (Exception exStart)
+        catch (Exception ex)
         {
-            MsgU.ErrorStandart(exStart.Message);
+            MsgU.ErrorStandart(ex.Message);
         }
     }
 

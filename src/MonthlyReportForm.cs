@@ -559,13 +559,13 @@ public sealed class MonthlyReportForm : FrmStandart
 		Int32 indexkolumny = table.Columns.IndexOf(nazwakol);
 		foreach (System.Data.DataRow ro in table.Rows)
 		{
-			decimal wwf = 0; 
+			decimal suma = 0; 
 			for (Int32 i = indexkolumny - 12; i < indexkolumny; i++)
 			{
 				if (ro[i] is decimal)
-					wwf = wwf + (decimal)ro[i];
+					suma = suma + (decimal)ro[i];
 			}
-			ro[indexkolumny] = wwf;
+			ro[indexkolumny] = suma;
 		}
 	}
 	private void gridUzupelnij(GridPodstawowy grid, DateTime dataod, DateTime datado, Boolean czyplus)
@@ -698,8 +698,8 @@ public sealed class MonthlyReportForm : FrmStandart
 				
 				zapytanie = StringTable.Get(1875801285)+ColumnIds.SettingColumns.KSIEGOWOSC+StringTable.Get(1875784366)+ColumnIds.ItemColumns.Ustawienia+StringTable.Get(1875801297)+
 							ColumnIds.SettingColumns.DATAKSH+StringTable.Get(1875800864);
-				CutHelper.SettlementMode datsek = (CutHelper.SettlementMode)(MsSqlU.ExeComToInt(zapytanie,sqlCon)+1);
-				if (datsek == CutHelper.SettlementMode.miesieczne)
+				CutHelper.SettlementMode rozliczenie = (CutHelper.SettlementMode)(MsSqlU.ExeComToInt(zapytanie,sqlCon)+1);
+				if (rozliczenie == CutHelper.SettlementMode.miesieczne)
 				{
 					zapytanie = dzie + StringTable.Get(1875800884);
 					dret = MsSqlU.ExeComToDataRow(zapytanie, sqlCon);
@@ -716,7 +716,7 @@ public sealed class MonthlyReportForm : FrmStandart
 					if ( dret != null)
 						tabelaWplywan.Rows[2][nazwakol] = ValueConverter.StrToDecimal(dret[StringTable.Get(1875801184)].ToString());
 				}
-				else if (datsek == CutHelper.SettlementMode.kwartalne)
+				else if (rozliczenie == CutHelper.SettlementMode.kwartalne)
 				{
 					zapytanie = dzie + StringTable.Get(1875801036) + ((mod == 0)?StringTable.Get(1875800637):StringTable.Get(1875800618))+ StringTable.Get(1875800580);
 					dret = MsSqlU.ExeComToDataRow(zapytanie, sqlCon);
@@ -733,7 +733,7 @@ public sealed class MonthlyReportForm : FrmStandart
 					if ( dret != null)
 						tabelaWplywan.Rows[2][nazwakol] = ValueConverter.StrToDecimal(dret[StringTable.Get(1875801184)].ToString());
 				}
-				else if (datsek == CutHelper.SettlementMode.obroto)
+				else if (rozliczenie == CutHelper.SettlementMode.obroto)
 				{
 					if (mod == 0)
 					{
@@ -816,8 +816,8 @@ public sealed class MonthlyReportForm : FrmStandart
 			{
 				for (Int32 nrkopii = 1; nrkopii <= fsd.IloscKopii; nrkopii++)
 				{			                
-	                MonthlyPrintReport vitrap = new MonthlyPrintReport(gridPokaz_.DataSource as System.Data.DataTable, gridPokaz3.DataSource as System.Data.DataTable, gridPokaz1.DataSource as System.Data.DataTable, gridPokaz2.DataSource as System.Data.DataTable, gridPokaz.DataSource as System.Data.DataTable, ValueLabel.Text, YearLabel.Text, nrkopii);
-					Report0.Drukowanie(vitrap,fsd.SposobDruku,fsd.Katalog,vitrap.DisplayName,false,this);
+	                MonthlyPrintReport raport = new MonthlyPrintReport(gridPokaz_.DataSource as System.Data.DataTable, gridPokaz3.DataSource as System.Data.DataTable, gridPokaz1.DataSource as System.Data.DataTable, gridPokaz2.DataSource as System.Data.DataTable, gridPokaz.DataSource as System.Data.DataTable, ValueLabel.Text, YearLabel.Text, nrkopii);
+					Report0.Drukowanie(raport,fsd.SposobDruku,fsd.Katalog,raport.DisplayName,false,this);
 				}
 				if (fsd.NiePytaj)
 					System.Diagnostics.Process.Start(fsd.Katalog);

@@ -120,23 +120,23 @@ internal sealed class PaymentImporter
         // Przetworzenie pliku
         foreach (DataRow item in dt.Rows)
         {
-            string _nrKontaRozpisany = ((string)item[1]).Replace(@" ", string.Empty);
+            string _nrKontaRozpisany = ((string)item[(int)eCol.IdPlatnosci]).Replace(@" ", string.Empty);
             if (_nrKontaRozpisany.Length < 10)
             {
                 throw new Exception(@"Niepoprawny numer konta na liście: " + (dt.Rows.IndexOf(item) + 1));
             }
             DataRow dr = dtg.NewRow();
-            string d = (string)item[0];
+            string d = (string)item[(int)eCol.DataOperacji];
             // data typu string: yyyyMMdd
-            dr[0] = new DateTime(int.Parse(d.Substring(0, 4)), int.Parse(d.Substring(4, 2)), int.Parse(d.Substring(6, 2)));
+            dr[(int)eCol.DataOperacji] = new DateTime(int.Parse(d.Substring(0, 4)), int.Parse(d.Substring(4, 2)), int.Parse(d.Substring(6, 2)));
             string _nrK = _nrKontaRozpisany.Substring(2);
-            dr[1] = _nrKontaRozpisany.Substring(0, 2) + @" " + _nrK.ToCharArray().Aggregate(string.Empty, (string b, char c) => b = b + (!string.IsNullOrEmpty(b) && (((b.Length + 1) % 5) == 0) ? @" " : string.Empty) + c.ToString());
-            dr[4] = item[4];
-            dr[2] = item[2];
-            dr[7] = Convert.ToInt32(item[7]);
-            dr[3] = Convert.ToDecimal(item[3]) / 100;
-            dr[6] = item[6].ToString().Replace('ţ', ' ');
-            dr[5] = item[5].ToString().Replace('ţ', ' ');
+            dr[(int)eCol.IdPlatnosci] = _nrKontaRozpisany.Substring(0, 2) + @" " + _nrK.ToCharArray().Aggregate(string.Empty, (string b, char c) => b = b + (!string.IsNullOrEmpty(b) && (((b.Length + 1) % 5) == 0) ? @" " : string.Empty) + c.ToString());
+            dr[(int)eCol.RachZleceniod] = item[(int)eCol.RachZleceniod];
+            dr[(int)eCol.KodTransakcji] = item[(int)eCol.KodTransakcji];
+            dr[(int)eCol.NrWplaty] = Convert.ToInt32(item[(int)eCol.NrWplaty]);
+            dr[(int)eCol.Kwota] = Convert.ToDecimal(item[(int)eCol.Kwota]) / 100;
+            dr[(int)eCol.TytulPlatn] = item[(int)eCol.TytulPlatn].ToString().Replace('ţ', ' ');
+            dr[(int)eCol.DaneZleceniod] = item[(int)eCol.DaneZleceniod].ToString().Replace('ţ', ' ');
             dr[ColumnName(eCol.IdKontrahenta)] = _nrKontaRozpisany.Substring(_nrKontaRozpisany.Length - 10);
             dtg.Rows.Add(dr);
         }
@@ -201,14 +201,14 @@ internal sealed class PaymentImporter
         int _idNumeruKontaPd = (int)dr[ColumnNames.Ustawienia.UsIdNumeruKontaPd.ToString()];
 
         StringBuilder _sb = LogiU.Naglowek(@"Import płatności z pliku");
-        int _skreslonoRozrach = 0;
+        int _liczbaZaimportowanych = 0;
         int _liczbaWszystkich = 0;
-        int _idBledow = 0;
+        int _liczbaBledow = 0;
         int _liczbaPkt = _tabl.Length;
         Action _a = null;
         foreach (DataRow _dr in _tabl)
         {
-            string _lb = $@"Płatność {(++_liczbaWszystkich) / 2 + 1} z {_liczbaPkt} na koncie {_dr[1]}";
+            string _lb = $@"Płatność {(++_liczbaWszystkich) / 2 + 1} z {_liczbaPkt} na koncie {_dr[(int)eCol.IdPlatnosci]}";
 
             // informacje o rozliczeniu
             FinDokument _przelew = null;
@@ -225,15 +225,15 @@ internal sealed class PaymentImporter
 
 
                 // zapisanie obiektu rozliczającego
-                decimal _kwota = (decimal)_dr[3];
+                decimal _kwota = (decimal)_dr[(int)eCol.Kwota];
                 if (_kwota == 0) throw new Exception(@"Kwota nie może być zero!");
                 if (!(_dr[ColumnName(eCol.IdKontrahenta)] is string)) throw new Exception(@"Dodawanie tylko z obiektem rozliczającym!");
                 string _idKontrahenta = (string)_dr[ColumnName(eCol.IdKontrahenta)];
                 if (_idKontrahenta.Length == 0) throw new Exception(@"Dodawanie tylko z obiektem rozliczającym!");
-                string _rozliczaneIdDukumenty = string.Empty;
+                string _rozliczaneIdDokumenty = string.Empty;
                 if (_dr[ColumnName(eCol.IdRozrach)] is string)
-                    _rozliczaneIdDukumenty = (string)_dr[ColumnName(eCol.IdRozrach)];
-                MatchCollection _idsDokumentow = Regex.Matches(_rozliczaneIdDukumenty, @"(?<=/)([0-9]+)(?=[)]|( +)|$)");
+                    _rozliczaneIdDokumenty = (string)_dr[ColumnName(eCol.IdRozrach)];
+                MatchCollection _idsDokumentow = Regex.Matches(_rozliczaneIdDokumenty, @"(?<=/)([0-9]+)(?=[)]|( +)|$)");
 
                 // zapisanie rachunku bankowego
                 string _nrKonta = ((string)_dr[ColumnName(eCol.IdPlatnosci)]).Replace(@" ", string.Empty);
@@ -292,7 +292,7 @@ internal sealed class PaymentImporter
                 {
                     _sb.AppendLine(LogiU.cLista + "Import wykonany pomyślnie, numer tytułu płatności: " + _przelew.Tytulem);
                 }
-                _skreslonoRozrach++;
+                _liczbaZaimportowanych++;
 
                 workerPasek.ReportProgress((++_liczbaWszystkich) * 50 / _liczbaPkt, _lb + "+");
 
@@ -310,7 +310,7 @@ internal sealed class PaymentImporter
                 workerPasek.ReportProgress(++_liczbaWszystkich * 50 / _liczbaPkt, _lb + System.Environment.NewLine + @"!!! BŁĘDNY IMPORT !!!");
 
                 // dodaj do błędów
-                _idBledow++;
+                _liczbaBledow++;
             }
             finally
             {
@@ -328,15 +328,15 @@ internal sealed class PaymentImporter
         }
         _sb.AppendLine();
         _sb.AppendLine();
-        if (_skreslonoRozrach > 0)
+        if (_liczbaZaimportowanych > 0)
         {
-            _sb.AppendLine($@"Zaimportowano płatności: {_skreslonoRozrach} z {_liczbaPkt}");
+            _sb.AppendLine($@"Zaimportowano płatności: {_liczbaZaimportowanych} z {_liczbaPkt}");
         }
-        if (_idBledow > 0)
+        if (_liczbaBledow > 0)
         {
-            _sb.AppendLine($@"Błędne wystąpienia: {_idBledow} z {_liczbaPkt}");
+            _sb.AppendLine($@"Błędne wystąpienia: {_liczbaBledow} z {_liczbaPkt}");
         }
-        LogiU.UtworzPlik(@"Raport importu operacji bankowych", _sb, _idBledow <= 0 && (bool)dr[ColumnNames.Ustawienia.UsLogiNieOtwPliku.ToString()]);
+        LogiU.UtworzPlik(@"Raport importu operacji bankowych", _sb, _liczbaBledow <= 0 && (bool)dr[ColumnNames.Ustawienia.UsLogiNieOtwPliku.ToString()]);
     }
     #endregion
 }

@@ -53,7 +53,7 @@ public sealed class ServiceCutForm : FrmStandart  //Ustawienia ciecia uslug
     }
 
 
-    #region InizializeComponent
+    #region InitializeComponent
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();

@@ -32,12 +32,10 @@ public sealed class SqlOperationLog : MsSqlU
 
     public static bool WriteLog(string sZapytanie, eTabl Tabl, eOperacje Opera, object vIdPodmiot)
     {
-        bool bRes = WriteLog(sZapytanie, Tabl, Opera, vIdPodmiot, String.Empty);
-        return bRes;
+        return WriteLog(sZapytanie, Tabl, Opera, vIdPodmiot, String.Empty);
     }
     public static bool WriteLog(string sZapytanie, eTabl Tabl, eOperacje Opera)
     {
-        bool bRes = WriteLog(sZapytanie, Tabl, Opera, String.Empty, String.Empty);
-        return bRes;
+        return WriteLog(sZapytanie, Tabl, Opera, String.Empty, String.Empty);
     }
 }
